@@ -1,0 +1,80 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Blast trigger: scales its collider by kRadius, frees jointed static objects on physics step 8,
+/// then pushes them on steps 9 to 11.
+/// </summary>
+public class ClassBlow : MonoBehaviour
+{
+	public GameObject parentObj;
+
+	public float kForce = 1f;
+
+	public float kRadius = 1f;
+
+	private int timeLiveTrigger;
+
+	private bool isMiddle;
+
+	private CircleCollider2D cC;
+
+	public AudioClip soundBlow;
+
+	private AudioSource audioSours;
+
+	private void Start()
+	{
+		ClassLevelController.LevelController.playSound(this.soundBlow, 1f);
+		this.cC = base.GetComponent<CircleCollider2D>();
+		this.cC.radius *= this.kRadius;
+		// Each blast restarts the level's lose countdown.
+		ClassLevelController.LevelController.resetTimeWaitLose();
+	}
+
+	public void onMiddle()
+	{
+		if (this.parentObj != null)
+		{
+			this.isMiddle = true;
+			this.parentObj.SendMessage("OnMiddleAnimation");
+		}
+	}
+
+	private void FixedUpdate()
+	{
+		this.timeLiveTrigger++;
+	}
+
+	public void onEnd()
+	{
+		UnityEngine.Object.DestroyObject(base.gameObject);
+	}
+
+	private void OnTriggerStay2D(Collider2D other)
+	{
+		this.inTrigger(other);
+	}
+
+	private void inTrigger(Collider2D other)
+	{
+		ClassStaticObjects component = other.gameObject.GetComponent<ClassStaticObjects>();
+		// The object that spawned the blast is never hit by it.
+		if (component != null && component.gameObject != this.parentObj)
+		{
+			if (this.timeLiveTrigger == 8)
+			{
+				FixedJoint2D component2 = component.GetComponent<FixedJoint2D>();
+				if (component2 != null)
+				{
+					UnityEngine.Object.DestroyObject(component2);
+				}
+			}
+			// The force lands on only three fixed steps, after the joints are gone.
+			if (this.timeLiveTrigger > 8 && this.timeLiveTrigger < 12)
+			{
+				component.onBlow(base.transform.position, this.kForce);
+			}
+		}
+	}
+}

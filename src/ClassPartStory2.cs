@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class ClassPartStory2 : ClassBasePartStory
+{
+    public override Vector3 getPointOutOfScreen()
+    {
+        // Height divided by 100 gives world units; the start point is 1.2 panel heights above the
+        // screen's top edge.
+        float widthSprite = GetComponent<RectTransform>().rect.size.y / 100f;
+        float yy = worldScreenSize.y + (widthSprite * 1.2f);
+        Vector3 vvv = new Vector3(transform.position.x, yy, transform.position.z);
+        return vvv;
+    }
+}

@@ -1,0 +1,34 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.EventSystems;
+
+public class ClassSliderWardrobe : MonoBehaviour
+{
+
+    public static ClassSliderWardrobe SliderWardrobe = null;
+
+    void Start()
+    {
+        SliderWardrobe = this;
+    }
+
+    public void clickIconWardrobe(ClassIconSliderWardrobe iconConts)
+    {
+
+        if (!ClassShopScroll.IsWasMove)
+        {
+        }
+    }
+
+    void Update()
+    {
+        
+    }
+
+
+    void OnDestory()
+    {
+        SliderWardrobe = null;
+    }
+
+}
