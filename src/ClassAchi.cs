@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// One local achievement.
+/// </summary>
+public class ClassAchi
+{
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// The fireball icon.
+/// </summary>
+public class ClassIconBallDisaster : ClassBaseIconDisaster
+{
+}
