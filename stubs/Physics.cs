@@ -160,6 +160,15 @@ namespace UnityEngine
 		public ContactPoint2D[] contacts { get; internal set; }
 	}
 
+	public static class Physics2D
+	{
+		/// <summary>The enabled colliders of active objects that contain the point.</summary>
+		public static Collider2D[] OverlapPointAll(Vector2 point)
+		{
+			return Engine.colliders.FindAll(c => !c.destroyed && c.enabled && c.gameObject.activeInHierarchy && c.Contains(point)).ToArray();
+		}
+	}
+
 	internal static class Physics2DWorld
 	{
 		private static Dictionary<(Collider2D, Collider2D), bool> touching = new Dictionary<(Collider2D, Collider2D), bool>();
