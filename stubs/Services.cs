@@ -167,6 +167,12 @@ namespace UnityEngine.SocialPlatforms
 		/// <summary>The best score reported to each board.</summary>
 		public IDictionary<string, long> Scores { get { return scores; } }
 
+		/// <summary>Test control: the platform already holds this achievement (earned elsewhere).</summary>
+		public void Hold(string achievementID)
+		{
+			achievements[achievementID] = new Achievement { id = achievementID, percentCompleted = 100 };
+		}
+
 		public void ReportProgress(string achievementID, double progress, Action<bool> callback)
 		{
 			if (user.authenticated)

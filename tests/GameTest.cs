@@ -87,7 +87,7 @@ public abstract class GameTest : IDisposable
 		}
 		foreach (var first in firstValues)
 		{
-			if (first.Item2 is System.Collections.IList list) list.Clear();
+			if (first.Item2 is System.Collections.IList list && !list.IsFixedSize) list.Clear();
 			if (first.Item2 is System.Collections.IDictionary map) map.Clear();
 			first.Item1.SetValue(null, first.Item2);
 		}
