@@ -85,6 +85,8 @@ public class ClassBasePartStory : ClassBaseGameObject
 		isStartWas = true;
 		foreach (iTween tween in GetComponents<iTween>())
 		{
+			// A destroyed tween still runs until the frame ends: stopped now, it moves nothing more.
+			tween.enabled = false;
 			Destroy(tween);
 		}
 		transform.position = homePos;
