@@ -16,6 +16,6 @@ public class ClassButtonAds : MonoBehaviour
 	public void clickAds()
 	{
 		ClassStartUnityAdsFromGame.nameSceneBack = SceneManager.GetActiveScene().name;
-		AutoFade.LoadLevel("UnityAds", 0.3f, 0.3f, Color.black, false, true);
+		AutoFade.LoadLevelNow("UnityAds");
 	}
 }

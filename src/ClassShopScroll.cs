@@ -75,6 +75,7 @@ public class ClassShopScroll : MonoBehaviour
 	{
 		print("ClassShopScroll openMode " + mode);
 		nameOpenMode = mode;
+		PlayerPrefs.SetString(PREFS_NAME_OPEN, mode);
 		sliderCoints.SetActive(mode == COINTS);
 		sliderWardrobe.SetActive(mode == WARDROBE);
 		sliderRemoveAds.SetActive(mode == REMOVEADS);
