@@ -1,0 +1,373 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+using static Host;
+
+/// <summary>
+/// The level scenes (one sample layout serves every build index) and the prefabs their scripts load:
+/// levelMenu, disasterControler, sliderPause, sliderCompleteLevel, nameDisaterInGame, the level music,
+/// and the fireball with its blast, trail mark and spark.
+/// </summary>
+public static partial class Host
+{
+	static partial void LevelPrefabs()
+	{
+		LevelParts.Prefabs();
+		LevelScene = LevelParts.Level;
+	}
+}
+
+/// <summary>
+/// Builders of the level's objects and prefabs. Sizes are world units; things sit on the ground or
+/// float where placed (no gravity), and their bodies slow down by drag.
+/// </summary>
+public static class LevelParts
+{
+	public static GameObject FireBall, EggSliz, EggOsk, WoodOsk, GlassOsk, OilOsk, Fire, Blow;
+
+	public static void Prefabs()
+	{
+		foreach (string mus in new[] { "musGame", "musGame2", "musGame3", "musGame4", "fonDjungl" })
+		{
+			Resources.Register("Sounds/Level/Фон/" + mus, Clip(mus));
+		}
+		EggSliz = Pic("eggSliz", null, 0, 0, 1f, 0.6f);
+		ClassEggSliz sliz = EggSliz.AddComponent<ClassEggSliz>();
+		sliz.arrSliz = Clips("sliz", 2);
+		sliz.tresk = Clip("tresk");
+		sliz.forTresk = EggSliz.AddComponent<AudioSource>();
+		sliz.forSliz1 = EggSliz.AddComponent<AudioSource>();
+		sliz.forSliz2 = EggSliz.AddComponent<AudioSource>();
+		Animate(EggSliz, Anim("sliz", 1f, false, 1f, "stopAnimationAndDestroy")).Play("sliz");
+		EggOsk = Shards("eggOskolki", typeof(ClassEggOsk));
+		WoodOsk = Shards("woodOskolki", typeof(ClassOskolok));
+		GlassOsk = Shards("glassOskolki", typeof(ClassOskolokStekl));
+		OilOsk = Shards("oilOskolki", typeof(ClassOskolokMaslo));
+		Fire = Thing("fire", null, 0, 0, 2.6f, 1f, false, -1);
+		Fire.GetComponent<Collider2D>().isTrigger = true;
+		Fire.AddComponent<ClassFire>().soundFire = Clip("fire");
+		Blow = Obj("blow", null);
+		Blow.AddComponent<CircleCollider2D>().isTrigger = true;
+		Blow.AddComponent<ClassBlow>().soundBlow = Clip("blow");
+		Animate(Blow, Anim("blow", 0.5f, false, 0.25f, "onMiddle", 0.5f, "onEnd")).Play("blow");
+		FireBallPrefab();
+		DisasterControler();
+		LevelMenu();
+		Sliders();
+		GameObject name = Obj("nameDisaterInGame", null);
+		GameObject panel = Obj("panel", Obj("Canvas", name));
+		ClassNameDisasterSlider n = panel.AddComponent<ClassNameDisasterSlider>();
+		n.textDisaster = Label("textDisaster", panel);
+		n.textFon = Label("textFon", panel);
+		n.textDisaster.transform.position = n.textFon.transform.position = new Vector3(0, 2.9f, 0);
+		Prefab(name);
+	}
+
+	/// <summary>
+	/// The sample level: ground; wood, wall, oil, dynamite and glass on it; a stone and metal floating,
+	/// with a trigger zone above the stone that shatters the glass; three eggs side by side on the right.
+	/// </summary>
+	public static void Level(int index)
+	{
+		ClassLevelController c = Pic("levelController", null, 0, 0, 0.1f, 0.1f).AddComponent<ClassLevelController>();
+		c.arrAudio = new AudioSource[10];
+		c.soundFail = Clip("fail");
+		c.soundWin = Clip("win");
+		c.isOskolokConnected = false;
+		GameObject fon = Obj("fon", null);
+		fon.AddComponent<Image>();
+		fon.AddComponent<CanvasRenderer>();
+		fon.AddComponent<ClassPicFon>().obl = Obj("obl", fon);
+		ClassFonLevel sounds = Obj("fonLevel", null).AddComponent<ClassFonLevel>();
+		sounds.arrSoundAnimal = Clips("animal", 1);
+		Obj("fingerSelect", null).AddComponent<ClassFingerSelect>();
+		Obj("fingerStart", null, 1f, 0).AddComponent<ClassFingerStart>();
+		Obj("fingerStart2", null, 1f, -1f).AddComponent<ClassFingerStart2>();
+		Pic("picBoom", null, 1.5f, 0.5f, 1f, 1f).AddComponent<ClassPicBoom>();
+		Label("hintText", null, "Choose a disaster").gameObject.AddComponent<ClassHintText>();
+		GameObject num = Obj("numLevel", null, 0, 2f);
+		num.AddComponent<ClassNumLevel>();
+		ClassShowNumLevel show = num.AddComponent<ClassShowNumLevel>();
+		show.textLevel = Label("textLevel", num);
+		show.textLevelBlack = Label("textLevelBlack", num);
+
+		GameObject ground = Thing("ground", null, 0.3f, -3.18f, 13f, 1f, false, 0);
+		ground.GetComponent<Rigidbody2D>().isKinematic = true;
+		ground.tag = "ground";
+		ground.AddComponent<ClassGround>().matLine = new Material();
+		ClassWood wood = Breakable<ClassWood>("wood", -4.85f, -2.3f, 0.8f, 0.8f, WoodOsk);
+		wood.baseImpactToDestroy = 40f;
+		wood.baseImpactToCrack = 15f;
+		wood.soundBreak = Clip("woodBreak");
+		Breakable<ClassStena>("wall", -4f, -2f, 0.3f, 1.4f, null);
+		Breakable<ClassMaslo>("oil", -3.2f, -2.5f, 0.8f, 0.4f, OilOsk).fire = Fire;
+		ClassDymanit dynamite = Breakable<ClassDymanit>("dynamite", -2.2f, -2.4f, 0.4f, 0.6f, WoodOsk);
+		dynamite.textTimer = Label("textTimer", dynamite.gameObject);
+		dynamite.soundFitil = Clip("fitil");
+		dynamite.blow = Blow;
+		dynamite.kRadiusBlow = 3f;
+		ClassGlass glass = Breakable<ClassGlass>("glass", -1.2f, -2.3f, 0.3f, 0.8f, GlassOsk);
+		glass.arrTresk = Clips("glassTresk", 3);
+		glass.arrBreak = Clips("glassBreak", 5);
+		ClassStone stone = Breakable<ClassStone>("stone", -0.5f, 1f, 0.7f, 0.7f, null);
+		Breakable<ClassMetal>("metal", -3f, 1.2f, 0.8f, 0.8f, null).koefImpFromBlow = 0.3f;
+		GameObject zone = Obj("zone", null, -0.5f, 2.2f);
+		zone.AddComponent<BoxCollider2D>().isTrigger = true;
+		ClassDestroyObjIfOtherObjInMe trigger = zone.AddComponent<ClassDestroyObjIfOtherObjInMe>();
+		trigger.objectInArea = stone.gameObject;
+		trigger.objectDestroy = glass.gameObject;
+		for (int i = 0; i < 3; i++)
+		{
+			Egg("egg" + (i + 1), 3.35f + 0.85f * i, -2.3f);
+		}
+	}
+
+	/// <summary>
+	/// An egg with its idle animations, crack, skeleton, body part (wardrobe frames), slime and shards.
+	/// </summary>
+	public static Egg Egg(string name, float x, float y)
+	{
+		GameObject go = Thing(name, null, x, y, 0.8f, 0.8f, true, 2f);
+		go.tag = "egg";
+		Egg egg = go.AddComponent<Egg>();
+		// Each clip ends by stopAnim; the fright clip replays itself while a disaster acts.
+		egg.anim = Animate(go, Array.ConvertAll(new[] { "eggAnimStat", "eggAnimMorg", "eggAnimLookLeft", "eggAnimLookRight",
+			"eggAnimJump", "eggAnimBol", "eggAnimSmeh", "eggAnimDyhanie", "eggAnimZevota2", "eggAnimEpidem", "eggAnimChih",
+			"eggAnimChihDouble", "eggAnimStrah" }, s => s == "eggAnimStrah"
+			? Anim(s, 1f, false, 0.9f, "stopIspugAnimation", 1f, "stopAnim") : Anim(s, 1f, false, 1f, "stopAnim")));
+		egg.arrBol = Clips("bol", 4);
+		egg.arrIspug = Clips("ispug", 2);
+		egg.arrDyh = Clips("dyh", 3);
+		egg.tresk = Clip("tresk");
+		egg.chih = Clip("chih");
+		egg.smeh = Clip("smeh");
+		egg.zevota = Clip("zevota");
+		egg.eggSliz = EggSliz;
+		egg.oskolki = EggOsk;
+		egg.eggTresch = Pic("eggTresch", go, 0, 0, 0.8f, 0.8f);
+		egg.eggTresch.GetComponent<SpriteRenderer>().enabled = false;
+		Animate(egg.eggTresch);
+		egg.eggTresch.AddComponent<ClassEggTresch>().tresk = Clip("tresk");
+		egg.tSkelet = Pic("tSkelet", go, 0, 0, 0.6f, 0.6f);
+		egg.biggestCircle = go.GetComponent<Collider2D>();
+		CircleCollider2D mass = Obj("massCircle", go).AddComponent<CircleCollider2D>();
+		mass.radius = 0.2f;
+		egg.massCircle = mass;
+		GameObject telo = Obj("eggTelo", go);
+		telo.tag = "partEgg";
+		Animate(telo, Anim("telo", 40f / 60f, false));
+		telo.AddComponent<ClassTeloEgg>();
+		Pic("New Sprite", telo, 0, 0, 0.8f, 0.8f);
+		return egg;
+	}
+
+	/// <summary>
+	/// A breakable object of kind T, tagged with its name, with its crack picture and shards.
+	/// </summary>
+	public static T Breakable<T>(string name, float x, float y, float w, float h, GameObject oskolki) where T : ClassDestroyObjects
+	{
+		GameObject go = Thing(name, null, x, y, w, h, false, 2f);
+		go.tag = name;
+		T obj = go.AddComponent<T>();
+		obj.picCrak = Picture(name + "Crack", (int)(w * 100), (int)(h * 100));
+		obj.oskolki = oskolki;
+		return obj;
+	}
+
+	/// <summary>
+	/// A sprite of the given size.
+	/// </summary>
+	public static GameObject Pic(string name, GameObject parent, float x, float y, float w, float h)
+	{
+		GameObject go = Obj(name, parent, x, y);
+		go.AddComponent<SpriteRenderer>().sprite = Picture(name, (int)(w * 100), (int)(h * 100));
+		return go;
+	}
+
+	/// <summary>
+	/// A sprite with a box or circle collider of its size and, unless drag is negative, a body.
+	/// </summary>
+	public static GameObject Thing(string name, GameObject parent, float x, float y, float w, float h, bool circle, float drag)
+	{
+		GameObject go = Pic(name, parent, x, y, w, h);
+		if (circle)
+		{
+			go.AddComponent<CircleCollider2D>().radius = w / 2;
+		}
+		else
+		{
+			go.AddComponent<BoxCollider2D>().size = new Vector2(w, h);
+		}
+		if (drag >= 0)
+		{
+			Rigidbody2D body = go.AddComponent<Rigidbody2D>();
+			body.drag = drag;
+			body.angularDrag = 2f;
+		}
+		return go;
+	}
+
+	/// <summary>
+	/// Three shards of the given kind that ClassOskolkiMasloAll throws apart.
+	/// </summary>
+	private static GameObject Shards(string name, Type kind)
+	{
+		GameObject root = Obj(name, null);
+		root.AddComponent<ClassOskolkiMasloAll>();
+		for (int i = 0; i < 3; i++)
+		{
+			Thing("oskolok", root, 0.2f * (i - 1), 0, 0.2f, 0.2f, true, 1f).AddComponent(kind);
+		}
+		return root;
+	}
+
+	private static void FireBallPrefab()
+	{
+		GameObject trace = Pic("trace", null, 0, 0, 0.3f, 0.3f);
+		trace.AddComponent<ClassTraceFireBall>();
+		GameObject iskra = Pic("iskra", null, 0, 0, 0.3f, 0.3f);
+		iskra.AddComponent<ClassIskra>();
+		Animate(iskra, Anim("iskra", 0.3f, false, 0.3f, "stopAnimate")).Play("iskra");
+		GameObject part = Pic("boomPart", null, 0, 0, 0.1f, 0.1f);
+		part.AddComponent<Rigidbody2D>().drag = 3f;
+		GameObject boom = Obj("boom", null);
+		boom.AddComponent<ClassBoom>().prefabPart = part;
+		FireBall = Thing("fireBall", null, 0, 0, 0.6f, 0.6f, true, 5f);
+		ClassFireBall ball = FireBall.AddComponent<ClassFireBall>();
+		ball.prefabTrass = trace;
+		ball.iskra = iskra;
+		ball.blow = boom;
+		ball.kRadiusBlow = 1.2f;
+		ball.soundAction = Clip("ballAction");
+		ball.soundIskry = Clip("ballIskry");
+		ball.soundShip = Clip("ballShip");
+		ball.soundBoom = Clip("ballBoom");
+		ball.soundApie = Clip("ballApie");
+	}
+
+	/// <summary>
+	/// One icon a disaster: the fireball's launches once; the six others (issue 5's) have no launch yet.
+	/// </summary>
+	private static void DisasterControler()
+	{
+		GameObject root = Obj("disasterControler", null);
+		root.AddComponent<ClassIconController>();
+		Icon<ClassIconBallDisaster>(root, "iconBall", "Fireball", 1).prefabDisaster = FireBall;
+		Icon<ClassBaseIconDisaster>(root, "iconBees", "Bee swarm", 0);
+		Icon<ClassBaseIconDisaster>(root, "iconFlood", "Flood", 0);
+		Icon<ClassBaseIconDisaster>(root, "iconWind", "Wind", 0);
+		Icon<ClassBaseIconDisaster>(root, "iconEpidem", "Epidemic", 0);
+		Icon<ClassBaseIconDisaster>(root, "iconSeisma", "Earthquake", 0);
+		Icon<ClassBaseIconDisaster>(root, "iconRazlom", "Rift", 0);
+		Prefab(root);
+	}
+
+	public static T Icon<T>(GameObject controler, string name, string nameDisaster, int countStart) where T : ClassBaseIconDisaster
+	{
+		T icon = Pic(name, controler, 0, 0, 0.8f, 0.8f).AddComponent<T>();
+		icon.nameDisaster = nameDisaster;
+		icon.countStart = countStart;
+		icon.textCount = Label("count", icon.gameObject);
+		return icon;
+	}
+
+	/// <summary>
+	/// The level's buttons, score, timer and level number, and the play-free promo that the promo
+	/// button opens.
+	/// </summary>
+	private static void LevelMenu()
+	{
+		GameObject root = Obj("levelMenu", null);
+		ClassLevelMenu menu = root.AddComponent<ClassLevelMenu>();
+		GameObject canvas = Obj("Canvas", root);
+		canvas.AddComponent<Canvas>();
+		Label("timer", canvas);
+		menu.textLevel = Label("textLevel", canvas);
+		menu.textLevelBlack = Label("textLevelBlack", canvas);
+		menu.soundClick = Clip("click");
+		menu.soundClickIcon = Clip("clickIcon");
+		GameObject panel = Obj("panelButtons", canvas, 0, 3.3f);
+		menu.butPause = MenuBtn("butPause", panel, menu, "onClickPause", 6f);
+		menu.butShop = MenuBtn("butShop", panel, menu, "onClickWardrobe", 5f);
+		menu.butAds = MenuBtn("butAds", panel, menu, "onClickAds", 4f);
+		menu.butSkip = MenuBtn("butSkip", panel, menu, "onClickSkip", 3f);
+		menu.butIconPromo = MenuBtn("butIconPromo", panel, null, null, 2f);
+		menu.scores = Obj("scores", canvas, 0, 3.3f);
+		menu.objForHideIfRunTimer1 = menu.scores;
+		ClassScores scores = menu.scores.AddComponent<ClassScores>();
+		scores.textScores = Label("textScores", menu.scores);
+		scores.imageFon = menu.scores.AddComponent<Image>();
+
+		GameObject promo = Obj("playFree", canvas);
+		Animate(promo, Anim("animFreeInLevel", 0.5f, false, 0.5f, "stopAfterStart"),
+			Anim("animCloseFreeInLevel", 0.5f, false, 0.5f, "stopAfterClose")).updateMode = AnimatorUpdateMode.UnscaledTime;
+		ClassPlayFreeInLevel free = promo.AddComponent<ClassPlayFreeInLevel>();
+		free.arrGameObj = new[] { panel };
+		free.butGooglePlay = Btn("butGooglePlay", promo, free, "ckickPW");
+		free.butAppStore = Btn("butAppStore", promo, free, "ckickPW");
+		Btn("butClosePromo", promo, free, "closeAnimFree");
+		menu.butIconPromo.onClick.AddPersistentListener(promo, "SetActive");
+		menu.butIconPromo.onClick.AddPersistentListener(free, "startAnimFree");
+		Prefab(root);
+	}
+
+	private static Button MenuBtn(string name, GameObject parent, Component target, string method, float x)
+	{
+		Button b = Btn(name, parent, target, method, x);
+		b.gameObject.AddComponent<ClassBaseButton>().bImage = b.image;
+		return b;
+	}
+
+	/// <summary>
+	/// The pause slider and the complete slider (with its left promo and right ad panels).
+	/// </summary>
+	private static void Sliders()
+	{
+		GameObject root;
+		ClassSliderPause pause = Slider<ClassSliderPause>("sliderPause", out root);
+		PauseParts(pause);
+		Btn("butReset", pause.gameObject, pause, "clickReset", -3f, -1f);
+		Btn("butSelector", pause.gameObject, pause, "clickSelector", -1.5f, -1f);
+		Btn("butNext", pause.gameObject, pause, "clickNextFromPause", 0, -1f);
+		Btn("butWardrobe", pause.gameObject, pause, "clickWardrobe", 1.5f, -1f);
+		Btn("butShop", pause.gameObject, pause, "clickShopCoins", 3f, -1f);
+		Btn("butRate", pause.gameObject, pause, "clickRate", 0, 1f);
+		Prefab(root);
+
+		ClassSliderCompleteLevel complete = Slider<ClassSliderCompleteLevel>("sliderCompleteLevel", out root);
+		GameObject move = complete.gameObject;
+		PauseParts(complete);
+		complete.currentText = Label("currentText", move);
+		complete.bestText = Label("bestText", move);
+		complete.butReset = CompleteBtn("butReset", complete, "clickReset", -1.5f);
+		complete.butSelector = CompleteBtn("butSelector", complete, "clickSelector", 0);
+		complete.butNext = CompleteBtn("butNext", complete, "clickNextFromComplete", 1.5f);
+		complete.eggxellent = Obj("eggxellent", move);
+		Animate(complete.eggxellent, Anim("eggxellent", 1f, false));
+		complete.eggxellent.AddComponent<ClassEggcellent>();
+		complete.soundFanfar = Clip("fanfar");
+		GameObject canvas = root.transform.Find("Canvas").gameObject;
+		ClassSliderCompleteLeft left = Ui("sliderLeft", canvas, -4.5f, -2f, 300, 200).AddComponent<ClassSliderCompleteLeft>();
+		left.butGooglePlay = Btn("butGooglePlay", left.gameObject, left, "clickButGoogle");
+		left.butAppStore = Btn("butAppStore", left.gameObject, left, "clickButAppstore");
+		left.butIconPancho = Btn("butIconPancho", left.gameObject, left, "clickIconPancho");
+		left.butIconSnail = Btn("butIconSnail", left.gameObject, left, "clickIconSnail");
+		ClassSliderCompleteRight right = Ui("sliderRight", canvas, 4.5f, -2f, 300, 200).AddComponent<ClassSliderCompleteRight>();
+		Btn("butAdsComplete", right.gameObject, right, "clickAds");
+		Prefab(root);
+	}
+
+	private static void PauseParts(ClassSliderPause slider)
+	{
+		slider.debugConsol = Label("debugConsol", slider.gameObject);
+		slider.coins\u0421ounter = Obj("coinsCounter", slider.gameObject, 0, 2f);
+	}
+
+	private static Button CompleteBtn(string name, ClassSliderCompleteLevel slider, string method, float x)
+	{
+		Button b = Btn(name, slider.gameObject, slider, method, x, -1.5f);
+		Animate(b.gameObject);
+		b.gameObject.AddComponent<ClassButInSliderComplete>();
+		return b;
+	}
+}
