@@ -12,7 +12,7 @@ public class ClassTraceFireBall : MonoBehaviour
 
 	private SpriteRenderer render;
 
-	void Start()
+	void Awake()
 	{
 		render = GetComponent<SpriteRenderer>();
 		ArrTrace.Add(this);

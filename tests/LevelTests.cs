@@ -133,8 +133,14 @@ public class LevelTests : GameTest
 		Assert.NotNull(Find<ClassIskra>());
 		Assert.NotNull(Find<ClassTraceFireBall>());
 		Assert.True(Find<ClassFireBall>().transform.position.y < -2.5f);
-		Run("hold 4.2 -2.3 60");
+		Input.SetPointer(Camera.main.WorldToScreenPoint(new Vector3(4.2f, -2.3f)), true);
+		for (int i = 0; i < 80 && Find<ClassFireBall>() != null; i++)
+		{
+			Run("frames 1");
+		}
+		Input.SetPointer(Input.mousePosition, false);
 		Assert.Null(Find<ClassFireBall>());
+		Assert.Null(Find<ClassTraceFireBall>());
 		Assert.Null(Find("egg1"));
 		Assert.NotNull(Find("egg2"));
 		Assert.NotNull(Find<ClassEggSliz>());
