@@ -51,7 +51,7 @@ public class ClassBaseIconDisaster : MonoBehaviour
 
 	protected GameObject cloneDisaster;
 
-	void Awake()
+	protected virtual void Awake()
 	{
 		ArrIconDisasterObjClass.Add(this);
 	}
@@ -269,7 +269,7 @@ public class ClassBaseIconDisaster : MonoBehaviour
 		}
 	}
 
-	void OnDestroy()
+	protected virtual void OnDestroy()
 	{
 		ArrIconDisasterObjClass.Remove(this);
 	}

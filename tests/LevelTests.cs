@@ -118,6 +118,10 @@ public class LevelTests : GameTest
 		NotificationCenter.getI.addCallback(Egg.EGG_MOUSE_DOWN, s => pressed = (GameObject)s);
 		Run("tap 4 -2.3");
 		Assert.Equal("egg2", pressed.name);
+		pressed = null;
+		Find("egg3").transform.position = icon;
+		Tap(icon);
+		Assert.Null(pressed);
 		NoErrors();
 	}
 
