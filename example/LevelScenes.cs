@@ -123,7 +123,7 @@ public static class LevelParts
 	}
 
 	/// <summary>
-	/// An egg with its idle animations, crack, skeleton, body part (wardrobe frames), slime and shards.
+	/// An egg with its idle animations, crack, skeleton, look parts (wardrobe frames), slime and shards.
 	/// </summary>
 	public static Egg Egg(string name, float x, float y)
 	{
@@ -158,6 +158,16 @@ public static class LevelParts
 		Animate(telo, Anim("telo", 40f / 60f, false));
 		telo.AddComponent<ClassTeloEgg>();
 		Pic("New Sprite", telo, 0, 0, 0.8f, 0.8f);
+		// The look's other parts, whose frames the chosen look also picks (the hat hides with the default).
+		Type[] parts = { typeof(ClassEggGlaza), typeof(ClassEggRot), typeof(ClassEggOchki), typeof(ClassEggShapka) };
+		string[] clips = { "glaza", "rot", "ochki", "shapka" };
+		for (int i = 0; i < parts.Length; i++)
+		{
+			GameObject part = Pic("egg" + parts[i].Name.Substring(8), go, 0, 0, 0.8f, 0.8f);
+			part.tag = "partEgg";
+			Animate(part, Anim(clips[i], 40f / 60f, false));
+			part.AddComponent(parts[i]);
+		}
 		return egg;
 	}
 
@@ -360,7 +370,7 @@ public static class LevelParts
 	private static void PauseParts(ClassSliderPause slider)
 	{
 		slider.debugConsol = Label("debugConsol", slider.gameObject);
-		slider.coins\u0421ounter = Obj("coinsCounter", slider.gameObject, 0, 2f);
+		slider.coins\u0421ounter = CoinsCounter(slider.gameObject, 0, 2f);
 	}
 
 	private static Button CompleteBtn(string name, ClassSliderCompleteLevel slider, string method, float x)

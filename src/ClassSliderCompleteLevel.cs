@@ -84,7 +84,7 @@ public class ClassSliderCompleteLevel : ClassSliderPause
         if (ClassFlags.IsKids) coinsСounter.SetActive(false);
 
         ClassPreloader.showAdMobeAfterLevel(ClassLevelController.NumLevel, debugConsol, true);
-        ClassPreloader.TestIsAdInMenuLoaded(null, 0);
+        ClassPreloader.TestIsAdInMenuLoaded(null, ClassLevelController.NumLevel);
 
         if (isPlayButAnimInCenter)
         {

@@ -193,6 +193,9 @@ namespace UnityEngine
 		/// <summary>Host: the state playing now.</summary>
 		public string CurrentState { get { return state; } }
 
+		/// <summary>Host: how far into that state it is, in seconds.</summary>
+		public float CurrentTime { get { return stateTime; } }
+
 		/// <summary>Starts the state from its beginning unless it is the one playing now.</summary>
 		public void Play(string stateName)
 		{
