@@ -352,6 +352,7 @@ public static class LevelParts
 		complete.butReset = CompleteBtn("butReset", complete, "clickReset", -1.5f);
 		complete.butSelector = CompleteBtn("butSelector", complete, "clickSelector", 0);
 		complete.butNext = CompleteBtn("butNext", complete, "clickNextFromComplete", 1.5f);
+		Btn("butBrokenEggs", move, complete, "onClickBrokenEggs", 0, 1.5f);
 		complete.eggxellent = Obj("eggxellent", move);
 		Animate(complete.eggxellent, Anim("eggxellent", 1f, false));
 		complete.eggxellent.AddComponent<ClassEggcellent>();

@@ -34,4 +34,20 @@ public class AchievementTests : GameTest
 		Assert.Equal(1, PlayerPrefs.GetInt(ClassAchi.PREFS_UNLOCKED + ClassAchievements.LAUNCH_FLOOD));
 		Assert.Equal(1, PlayerPrefs.GetInt(ClassAchi.PREFS_ON_PLATFORM + ClassAchievements.SKIP_LEVEL));
 	}
+
+	[Fact]
+	public void BeatingLevel10UnlocksItsAchievementAndTheLevelEndPostsTheEggCount()
+	{
+		PlayerPrefs.SetInt(Egg.COUNT_BROKEN_EGGS, 7);
+		ToMenu();
+		PlayLevel(10);
+		Win();
+		Assert.Contains(Constants.achievement_beat_level_10, OnPlatform());
+		Assert.Contains(Constants.achievement_smash_10_eggs, OnPlatform());
+		Assert.Equal(10, PlayGamesPlatform.Instance.Scores[Constants.leaderboard_smashed_eggs]);
+		Printed();
+		Run("click butBrokenEggs");
+		Assert.Contains("Leaderboard YOUR_LEADERBOARD_ID:", Printed());
+		NoErrors();
+	}
 }

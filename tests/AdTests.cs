@@ -12,27 +12,6 @@ using Xunit;
 /// </summary>
 public class AdTests : GameTest
 {
-	private static int Coins { get { return PlayerPrefs.GetInt(ClassCoins.SAVE_COINS); } }
-
-	private static string Scene { get { return SceneManager.GetActiveScene().name; } }
-
-	/// <summary>From the menu: opens level n in the selector and plays it.</summary>
-	private static void PlayLevel(int n)
-	{
-		PlayerPrefs.SetInt(ClassIconLevel.OpenLevel + n, 1);
-		if (Scene == "Menu") Run("click butPlay", "frames 40");
-		Run("click level" + n, "frames 60");
-		Assert.Equal("Level" + n, Scene);
-	}
-
-	/// <summary>Breaks every egg: the level is won and the complete slider slides in.</summary>
-	private static void Win()
-	{
-		foreach (Egg egg in Egg.ArrEggsObjClass.Cast<Egg>().ToArray()) egg.destoyFromOtherObject();
-		Run("frames 250");
-		Assert.True(Find<ClassSliderCompleteLevel>().isStopedInCenterWas);
-	}
-
 	[Fact]
 	public void LevelMenuAdButtonPaysOnlyForAFinishedAd()
 	{

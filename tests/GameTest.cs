@@ -46,7 +46,28 @@ public abstract class GameTest : IDisposable
 	protected void ToMenu()
 	{
 		Run("frames 150");
-		Assert.Equal("Menu", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+		Assert.Equal("Menu", Scene);
+	}
+
+	protected static string Scene { get { return UnityEngine.SceneManagement.SceneManager.GetActiveScene().name; } }
+
+	protected static int Coins { get { return PlayerPrefs.GetInt(ClassCoins.SAVE_COINS); } }
+
+	/// <summary>From the menu or the selector: opens level n in the selector and plays it.</summary>
+	protected static void PlayLevel(int n)
+	{
+		PlayerPrefs.SetInt(ClassIconLevel.OpenLevel + n, 1);
+		if (Scene == "Menu") Run("click butPlay", "frames 40");
+		Run("click level" + n, "frames 60");
+		Assert.Equal("Level" + n, Scene);
+	}
+
+	/// <summary>Breaks every egg: the level is won and the complete slider slides in.</summary>
+	protected static void Win()
+	{
+		foreach (Egg egg in Egg.ArrEggsObjClass.Cast<Egg>().ToArray()) egg.destoyFromOtherObject();
+		Run("frames 250");
+		Assert.True(Find<ClassSliderCompleteLevel>().isStopedInCenterWas);
 	}
 
 	protected static GameObject Find(string name)

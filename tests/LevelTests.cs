@@ -6,17 +6,15 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Playing a level. The selector is another part's work, so a level is reached from the menu by
-/// loading its build index through AutoFade, as ClassIconLevel does.
+/// Playing a level, reached from the menu through the selector.
 /// </summary>
 public class LevelTests : GameTest
 {
 	private void ToLevel(int n)
 	{
 		ToMenu();
-		AutoFade.LoadLevelByInd(n, 0.5f, 0.5f, Color.black);
-		Run("frames 100");
-		Assert.Equal("Level" + n, SceneManager.GetActiveScene().name);
+		PlayLevel(n);
+		Run("frames 40");
 	}
 
 	private static void Tap(Vector3 p)
@@ -37,11 +35,6 @@ public class LevelTests : GameTest
 	private static Egg[] Eggs()
 	{
 		return Egg.ArrEggsObjClass.Cast<Egg>().ToArray();
-	}
-
-	private static string Scene()
-	{
-		return SceneManager.GetActiveScene().name;
 	}
 
 	[Fact]
@@ -232,7 +225,7 @@ public class LevelTests : GameTest
 		Assert.NotNull(Find("butReset"));
 		Assert.NotNull(Find("butSelector"));
 		Run("click butNext", "frames 80");
-		Assert.Equal("Selector", Scene());
+		Assert.Equal("Selector", Scene);
 		NoErrors();
 	}
 
@@ -256,7 +249,7 @@ public class LevelTests : GameTest
 		Assert.True(laughed);
 		Assert.Equal(1, ClassLevelController.CountReset);
 		Run("frames 60");
-		Assert.Equal("Level2", Scene());
+		Assert.Equal("Level2", Scene);
 		Assert.Equal("1", Find<ClassIconBallDisaster>().textCount.text);
 		Assert.Equal(3, Eggs().Length);
 		NoErrors();
@@ -303,14 +296,14 @@ public class LevelTests : GameTest
 		Run("click butPause", "frames 10", "click butRate");
 		Assert.Contains("OpenURL https://play.google.com/store/apps/details?id=com.renvivan.dws", Printed());
 		Run("click butNext", "frames 100");
-		Assert.Equal("Level3", Scene());
+		Assert.Equal("Level3", Scene);
 		Run("click butPause", "frames 10", "click butWardrobe", "frames 60");
-		Assert.Equal("Shop", Scene());
+		Assert.Equal("Shop", Scene);
 		Assert.Equal(ClassShopScroll.WARDROBE, PlayerPrefs.GetString(ClassShopScroll.PREFS_NAME_OPEN));
 		Assert.Equal(3, ClassSliderPause.NumLevelIfWardrobeFromGame);
 		AutoFade.LoadLevelByInd(5, 0.5f, 0.5f, Color.black);
 		Run("frames 100", "click butPause", "frames 10", "click butShop", "frames 60");
-		Assert.Equal("Shop", Scene());
+		Assert.Equal("Shop", Scene);
 		Assert.Equal(ClassShopScroll.COINTS, PlayerPrefs.GetString(ClassShopScroll.PREFS_NAME_OPEN));
 		Assert.Equal(5, ClassSliderPause.NumLevelIfWardrobeFromGame);
 		NoErrors();

@@ -7,8 +7,6 @@ using Xunit;
 
 public class MenuTests : GameTest
 {
-	private static string Scene { get { return SceneManager.GetActiveScene().name; } }
-
 	private static AudioSource Music { get { return Find("ClassMusic").GetComponent<AudioSource>(); } }
 
 	[Fact]

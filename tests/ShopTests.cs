@@ -7,10 +7,6 @@ using Xunit;
 
 public class ShopTests : GameTest
 {
-	private static string Scene { get { return SceneManager.GetActiveScene().name; } }
-
-	private static int Coins { get { return PlayerPrefs.GetInt(ClassCoins.SAVE_COINS); } }
-
 	private static string Dialog { get { return Find("textMain").GetComponent<Text>().text; } }
 
 	[Fact]
