@@ -24,6 +24,7 @@ public static partial class Host
 public static class LevelParts
 {
 	public static GameObject FireBall, EggSliz, EggOsk, WoodOsk, GlassOsk, OilOsk, Fire, Blow;
+	public static GameObject AreaEpidem, DistanceEpidem, GroundPiece;
 
 	public static void Prefabs()
 	{
@@ -51,6 +52,7 @@ public static class LevelParts
 		Blow.AddComponent<ClassBlow>().soundBlow = Clip("blow");
 		Animate(Blow, Anim("blow", 0.5f, false, 0.25f, "onMiddle", 0.5f, "onEnd")).Play("blow");
 		FireBallPrefab();
+		DisasterParts();
 		DisasterControler();
 		LevelMenu();
 		Sliders();
@@ -95,6 +97,8 @@ public static class LevelParts
 		ground.GetComponent<Rigidbody2D>().isKinematic = true;
 		ground.tag = "ground";
 		ground.AddComponent<ClassGround>().matLine = new Material();
+		ground.GetComponent<ClassGround>().ground = GroundPiece;
+		Obj("fingerStartRazlom", null, 2f, -1f).AddComponent<ClassFingerStartRazlom>();
 		ClassWood wood = Breakable<ClassWood>("wood", -4.85f, -2.3f, 0.8f, 0.8f, WoodOsk);
 		wood.baseImpactToDestroy = 40f;
 		wood.baseImpactToCrack = 15f;
@@ -144,6 +148,8 @@ public static class LevelParts
 		egg.zevota = Clip("zevota");
 		egg.eggSliz = EggSliz;
 		egg.oskolki = EggOsk;
+		egg.areaEpidem = AreaEpidem;
+		egg.distanceEpidem = DistanceEpidem;
 		egg.eggTresch = Pic("eggTresch", go, 0, 0, 0.8f, 0.8f);
 		egg.eggTresch.GetComponent<SpriteRenderer>().enabled = false;
 		Animate(egg.eggTresch);
@@ -246,20 +252,79 @@ public static class LevelParts
 	}
 
 	/// <summary>
-	/// One icon a disaster: the fireball's launches once; the six others (issue 5's) have no launch yet.
+	/// One icon a disaster, each launching once, with the prefab it makes: the hive, the water, the
+	/// wind's arrow and the rift's knife.
 	/// </summary>
 	private static void DisasterControler()
 	{
 		GameObject root = Obj("disasterControler", null);
 		root.AddComponent<ClassIconController>();
 		Icon<ClassIconBallDisaster>(root, "iconBall", "Fireball", 1).prefabDisaster = FireBall;
-		Icon<ClassBaseIconDisaster>(root, "iconBees", "Bee swarm", 0);
-		Icon<ClassBaseIconDisaster>(root, "iconFlood", "Flood", 0);
-		Icon<ClassBaseIconDisaster>(root, "iconWind", "Wind", 0);
-		Icon<ClassBaseIconDisaster>(root, "iconEpidem", "Epidemic", 0);
-		Icon<ClassBaseIconDisaster>(root, "iconSeisma", "Earthquake", 0);
-		Icon<ClassBaseIconDisaster>(root, "iconRazlom", "Rift", 0);
+		Icon<ClassIconBeeDisaster>(root, "iconBees", "Bee swarm", 1).prefabDisaster = Hive();
+		Icon<ClassIconFloodDisaster>(root, "iconFlood", "Flood", 1).prefabDisaster = Water();
+		GameObject strelka = Pic("strelka", null, 0, 0, 1.2f, 0.5f);
+		strelka.AddComponent<ClassStrelkaWind>();
+		Icon<ClassIconWindDisaster>(root, "iconWind", "Wind", 1).prefabDisaster = strelka;
+		Icon<ClassIconEpidemDisaster>(root, "iconEpidem", "Epidemic", 1);
+		Icon<ClassIconSeismaDisaster>(root, "iconSeisma", "Earthquake", 1);
+		GameObject nozh = Pic("nozh", null, 0, 0, 0.2f, 1.5f);
+		nozh.AddComponent<ClassNozhRazlom>();
+		Icon<ClassLandDisaster>(root, "iconRazlom", "Rift", 1).prefabDisaster = nozh;
 		Prefab(root);
+	}
+
+	/// <summary>
+	/// The epidemic's area (it infects the eggs it touches) and distance marker, and the piece a split
+	/// ground is made of (as the level's ground, whose picture it crops).
+	/// </summary>
+	private static void DisasterParts()
+	{
+		AreaEpidem = Pic("areaEpidem", null, 0, 0, 1.2f, 1.2f);
+		CircleCollider2D area = AreaEpidem.AddComponent<CircleCollider2D>();
+		area.radius = 0.6f;
+		area.isTrigger = true;
+		AreaEpidem.AddComponent<ClassEpidemArea>();
+		DistanceEpidem = Pic("distanceEpidem", null, 0, 0, 1.2f, 1.2f);
+		GroundPiece = Thing("ground", null, 0, 0, 13f, 1f, false, 0);
+		GroundPiece.GetComponent<Rigidbody2D>().isKinematic = true;
+		GroundPiece.tag = "ground";
+		ClassGround piece = GroundPiece.AddComponent<ClassGround>();
+		piece.matLine = new Material();
+		piece.ground = GroundPiece;
+	}
+
+	/// <summary>
+	/// The hive with six bees, each flapping its wings.
+	/// </summary>
+	private static GameObject Hive()
+	{
+		GameObject uley = Pic("uley", null, 0, 0, 0.8f, 0.8f);
+		uley.AddComponent<ClassUley>();
+		for (int i = 0; i < 6; i++)
+		{
+			GameObject bee = Thing("bee", uley, 0.25f * (i % 3 - 1), 0.25f * (i / 3) - 0.12f, 0.2f, 0.2f, true, 0);
+			bee.tag = "bee";
+			bee.GetComponent<Rigidbody2D>().mass = 0.02f;
+			bee.AddComponent<ClassBee>();
+			Pic("wings", bee, 0, 0.1f, 0.2f, 0.1f).AddComponent<ClassBeeWings>();
+		}
+		return uley;
+	}
+
+	/// <summary>
+	/// The water, wider than the screen, with the trigger that puts out fire.
+	/// </summary>
+	private static GameObject Water()
+	{
+		GameObject water = Thing("water", null, 0, 0, 16f, 4f, false, -1);
+		water.tag = "water";
+		water.GetComponent<Collider2D>().isTrigger = true;
+		water.AddComponent<Rigidbody2D>().isKinematic = true;
+		water.AddComponent<ClassWaterDisaster>();
+		BoxCollider2D trigger = Obj("triggerWater", water).AddComponent<BoxCollider2D>();
+		trigger.size = new Vector2(16f, 4f);
+		trigger.isTrigger = true;
+		return water;
 	}
 
 	public static T Icon<T>(GameObject controler, string name, string nameDisaster, int countStart) where T : ClassBaseIconDisaster
