@@ -9,35 +9,6 @@ using Xunit;
 /// </summary>
 public class DisasterTests : GameTest
 {
-	private void ToLevel(int n)
-	{
-		ToMenu();
-		AutoFade.LoadLevelByInd(n, 0.5f, 0.5f, Color.black);
-		Run("frames 100");
-		Assert.Equal("Level" + n, UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
-	}
-
-	private static void Tap(Vector3 p)
-	{
-		Run(FormattableString.Invariant($"tap {p.x} {p.y}"));
-	}
-
-	/// <summary>
-	/// Chooses the icon and presses the field at the point.
-	/// </summary>
-	private static ClassBaseIconDisaster Launch(string icon, float x, float y)
-	{
-		GameObject go = Find(icon);
-		Tap(go.transform.position);
-		Tap(new Vector3(x, y));
-		return go.GetComponent<ClassBaseIconDisaster>();
-	}
-
-	private static Egg[] Eggs()
-	{
-		return Egg.ArrEggsObjClass.Cast<Egg>().ToArray();
-	}
-
 	private static bool Achieved(string name)
 	{
 		return PlayerPrefs.GetInt(ClassAchi.PREFS_UNLOCKED + name) == 1;

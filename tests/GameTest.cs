@@ -62,10 +62,36 @@ public abstract class GameTest : IDisposable
 		Assert.Equal("Level" + n, Scene);
 	}
 
+	protected void ToLevel(int n)
+	{
+		ToMenu();
+		PlayLevel(n);
+		Run("frames 40");
+	}
+
+	protected static Egg[] Eggs()
+	{
+		return Egg.ArrEggsObjClass.Cast<Egg>().ToArray();
+	}
+
+	protected static void Tap(Vector3 p)
+	{
+		Run(FormattableString.Invariant($"tap {p.x} {p.y}"));
+	}
+
+	/// <summary>Chooses the disaster's icon and presses the field at the point.</summary>
+	protected static ClassBaseIconDisaster Launch(string icon, float x, float y)
+	{
+		GameObject go = Find(icon);
+		Tap(go.transform.position);
+		Tap(new Vector3(x, y));
+		return go.GetComponent<ClassBaseIconDisaster>();
+	}
+
 	/// <summary>Breaks every egg: the level is won and the complete slider slides in.</summary>
 	protected static void Win()
 	{
-		foreach (Egg egg in Egg.ArrEggsObjClass.Cast<Egg>().ToArray()) egg.destoyFromOtherObject();
+		foreach (Egg egg in Eggs()) egg.destoyFromOtherObject();
 		Run("frames 250");
 		Assert.True(Find<ClassSliderCompleteLevel>().isStopedInCenterWas);
 	}

@@ -10,31 +10,13 @@ using Xunit;
 /// </summary>
 public class LevelTests : GameTest
 {
-	private void ToLevel(int n)
-	{
-		ToMenu();
-		PlayLevel(n);
-		Run("frames 40");
-	}
-
-	private static void Tap(Vector3 p)
-	{
-		Run(FormattableString.Invariant($"tap {p.x} {p.y}"));
-	}
-
 	/// <summary>
 	/// Chooses the fireball and launches it at the point; it is ready to be steered.
 	/// </summary>
 	private static void Launch(float x, float y)
 	{
-		Tap(Find("iconBall").transform.position);
-		Tap(new Vector3(x, y));
+		Launch("iconBall", x, y);
 		Run("frames 25");
-	}
-
-	private static Egg[] Eggs()
-	{
-		return Egg.ArrEggsObjClass.Cast<Egg>().ToArray();
 	}
 
 	[Fact]
