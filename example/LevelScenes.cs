@@ -270,11 +270,15 @@ public static class LevelParts
 		GameObject root = Obj("disasterControler", null);
 		root.AddComponent<ClassIconController>();
 		Icon<ClassIconBallDisaster>(root, "iconBall", "Fireball", 1).prefabDisaster = FireBall;
-		Icon<ClassIconBeeDisaster>(root, "iconBees", "Bee swarm", 1).prefabDisaster = Hive();
+		ClassIconBeeDisaster bees = Icon<ClassIconBeeDisaster>(root, "iconBees", "Bee swarm", 1);
+		bees.prefabDisaster = Hive();
+		bees.timeDisaster = 15;
 		Icon<ClassIconFloodDisaster>(root, "iconFlood", "Flood", 1).prefabDisaster = Water();
 		GameObject strelka = Pic("strelka", null, 0, 0, 1.2f, 0.5f);
 		strelka.AddComponent<ClassStrelkaWind>();
-		Icon<ClassIconWindDisaster>(root, "iconWind", "Wind", 1).prefabDisaster = strelka;
+		ClassIconWindDisaster wind = Icon<ClassIconWindDisaster>(root, "iconWind", "Wind", 1);
+		wind.prefabDisaster = strelka;
+		wind.timeDisaster = 16;
 		Icon<ClassIconEpidemDisaster>(root, "iconEpidem", "Epidemic", 1);
 		Icon<ClassIconSeismaDisaster>(root, "iconSeisma", "Earthquake", 1);
 		GameObject nozh = Pic("nozh", null, 0, 0, 0.2f, 1.5f);

@@ -43,6 +43,10 @@ public class ClassBaseIconDisaster : MonoBehaviour
 	public string nameEventOver = string.Empty;
 	public Text textCount;
 	public float radiusTouch = 0.45f;
+	/// <summary>
+	/// Seconds a timed disaster acts (see startTimer).
+	/// </summary>
+	public int timeDisaster;
 
 	[HideInInspector]
 	public Vector3 tempPos;
@@ -204,6 +208,30 @@ public class ClassBaseIconDisaster : MonoBehaviour
 			Destroy(cloneDisaster);
 		}
 		NotificationCenter.getI.postNotification(DISASTER_OVER, gameObject);
+	}
+
+	/// <summary>
+	/// Counts timeDisaster seconds down on the level menu's timer, then stops the disaster.
+	/// </summary>
+	protected void startTimer()
+	{
+		StartCoroutine("countDown");
+	}
+
+	IEnumerator countDown()
+	{
+		for (int t = timeDisaster; t > 0; t--)
+		{
+			ClassLevelMenu.ShowDisasterTimer(t);
+			yield return new WaitForSeconds(1f);
+		}
+		stopDisaster();
+	}
+
+	protected void stopTimer()
+	{
+		StopCoroutine("countDown");
+		ClassLevelMenu.HideDisasterTimer();
 	}
 
 	/// <summary>

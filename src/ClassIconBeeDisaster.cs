@@ -8,8 +8,6 @@ using System.Collections;
 /// </summary>
 public class ClassIconBeeDisaster : ClassBaseIconDisaster
 {
-	public int timeDisaster = 15;
-
 	public override void Start()
 	{
 		nameEventOver = ClassUley.COUNT_BEE_0;
@@ -21,7 +19,7 @@ public class ClassIconBeeDisaster : ClassBaseIconDisaster
 		base.launchDisaster(pos);
 		ClassAchievements.MakeAchiByName(ClassAchievements.LAUNCH_SWARM);
 		NotificationCenter.getI.addCallback(Egg.EGG_MOUSE_DOWN, eggPressed);
-		StartCoroutine("countDown");
+		startTimer();
 	}
 
 	void eggPressed(object sender)
@@ -29,23 +27,12 @@ public class ClassIconBeeDisaster : ClassBaseIconDisaster
 		cloneDisaster.GetComponent<ClassUley>().startBeesFlyToAim(sender);
 	}
 
-	IEnumerator countDown()
-	{
-		for (int t = timeDisaster; t > 0; t--)
-		{
-			ClassLevelMenu.ShowDisasterTimer(t);
-			yield return new WaitForSeconds(1f);
-		}
-		stopDisaster();
-	}
-
 	/// <summary>
 	/// Time is up (or no egg is left): the timer goes and the bees fly home.
 	/// </summary>
 	public override void stopDisaster()
 	{
-		StopCoroutine("countDown");
-		ClassLevelMenu.HideDisasterTimer();
+		stopTimer();
 		NotificationCenter.getI.removeCallback(Egg.EGG_MOUSE_DOWN, eggPressed);
 		cloneDisaster.GetComponent<ClassUley>().startBeesFlyToHome();
 	}

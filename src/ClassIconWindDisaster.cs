@@ -8,8 +8,6 @@ using System.Collections;
 /// </summary>
 public class ClassIconWindDisaster : ClassBaseIconDisaster
 {
-	public int timeDisaster = 16;
-
 	public override void pressField(Vector3 pos)
 	{
 		ClassIconController.coursVeter = pos.x < 0 ? 1f : -1f;
@@ -23,17 +21,7 @@ public class ClassIconWindDisaster : ClassBaseIconDisaster
 		NotificationCenter.getI.postNotification(ClassStrelkaWind.STRELKA_SELECTED, cloneDisaster);
 		ClassAchievements.MakeAchiByName(ClassAchievements.LAUNCH_WIND);
 		ClassDynamicObjects.StartOrStopVeterAll(true);
-		StartCoroutine("countDown");
-	}
-
-	IEnumerator countDown()
-	{
-		for (int t = timeDisaster; t > 0; t--)
-		{
-			ClassLevelMenu.ShowDisasterTimer(t);
-			yield return new WaitForSeconds(1f);
-		}
-		stopDisaster();
+		startTimer();
 	}
 
 	/// <summary>
@@ -41,8 +29,7 @@ public class ClassIconWindDisaster : ClassBaseIconDisaster
 	/// </summary>
 	public override void stopDisaster()
 	{
-		StopCoroutine("countDown");
-		ClassLevelMenu.HideDisasterTimer();
+		stopTimer();
 		ClassDynamicObjects.StartOrStopVeterAll(false);
 		base.stopDisaster();
 	}
