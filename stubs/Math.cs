@@ -12,8 +12,6 @@ namespace UnityEngine
 
 		public static Vector2 zero { get { return new Vector2(0, 0); } }
 
-		public static Vector2 one { get { return new Vector2(1, 1); } }
-
 		public float sqrMagnitude { get { return x * x + y * y; } }
 
 		public float magnitude { get { return (float)Math.Sqrt(sqrMagnitude); } }
@@ -62,8 +60,6 @@ namespace UnityEngine
 		public static Vector3 one { get { return new Vector3(1, 1, 1); } }
 
 		public static Vector3 up { get { return new Vector3(0, 1, 0); } }
-
-		public static Vector3 down { get { return new Vector3(0, -1, 0); } }
 
 		public static Vector3 left { get { return new Vector3(-1, 0, 0); } }
 

@@ -135,10 +135,7 @@ namespace UnityEngine
 
 	public class AnchoredJoint2D : Joint2D { }
 
-	public class FixedJoint2D : AnchoredJoint2D
-	{
-		public Rigidbody2D connectedBody { get; set; }
-	}
+	public class FixedJoint2D : AnchoredJoint2D { }
 
 	public struct ContactPoint2D
 	{
@@ -148,12 +145,6 @@ namespace UnityEngine
 	public class Collision2D
 	{
 		public GameObject gameObject { get; internal set; }
-
-		public Collider2D collider { get; internal set; }
-
-		public Collider2D otherCollider { get; internal set; }
-
-		public Rigidbody2D rigidbody { get; internal set; }
 
 		public Vector2 relativeVelocity { get; internal set; }
 
@@ -270,9 +261,6 @@ namespace UnityEngine
 			return new Collision2D
 			{
 				gameObject = other.gameObject,
-				collider = other,
-				otherCollider = self,
-				rigidbody = ro,
 				relativeVelocity = vo - vs,
 				contacts = new[] { new ContactPoint2D { point = point } },
 			};

@@ -128,12 +128,10 @@ namespace UnityEngine
 	{
 		public static void Log(object message) { Console.WriteLine(message); }
 
-		public static void LogWarning(object message) { Console.WriteLine("Warning: " + message); }
-
 		public static void LogError(object message) { Console.WriteLine("Error: " + message); }
 	}
 
-	public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, IPhonePlayer, Android, LinuxPlayer }
+	public enum RuntimePlatform { IPhonePlayer, Android }
 
 	public static class Application
 	{
@@ -159,11 +157,7 @@ namespace UnityEngine
 
 		public static void SetString(string key, string value) { values[key] = value; }
 
-		public static bool HasKey(string key) { return values.ContainsKey(key); }
-
 		public static void DeleteAll() { values.Clear(); }
-
-		public static void Save() { }
 
 		/// <summary>Host: every saved key and value.</summary>
 		public static IEnumerable<KeyValuePair<string, object>> All { get { return new SortedDictionary<string, object>(values, StringComparer.Ordinal); } }

@@ -257,7 +257,7 @@ namespace GooglePlayGames
 
 namespace GooglePlayGames.BasicApi.SavedGame
 {
-	public enum SelectUIStatus { SavedGameSelected, TimeoutError, InternalError, AuthenticationError, BadInputError }
+	public enum SelectUIStatus { SavedGameSelected, InternalError }
 
 	public interface ISavedGameMetadata { }
 }
