@@ -36,6 +36,7 @@ public class ClassPreloader : MonoBehaviour
 		// Polls every second; after 12 misses the menu opens anyway, so ad loading delays startup
 		// by about 12 seconds at most.
 		Invoke("waitAdsLoaded", 1f);
+		gameCenterAutorisation();
 	}
 
 	int n=0;

@@ -14,7 +14,7 @@ public class AchievementTests : GameTest
 	}
 
 	[Fact]
-	public void MenuVisitUnlocksTheEggCountsReachedAndPostsTheTotal()
+	public void SignInUnlocksTheEggCountsReachedAndPostsTheTotal()
 	{
 		PlayerPrefs.SetInt(Egg.COUNT_BROKEN_EGGS, 120);
 		ToMenu();
@@ -29,7 +29,8 @@ public class AchievementTests : GameTest
 	{
 		PlayGamesPlatform.Instance.Hold(Constants.achievement_launch_flood);
 		ClassAchievements.MakeAchiByName(ClassAchievements.SKIP_LEVEL);
-		ToMenu();
+		Run("frames 10");
+		Assert.Equal("Preloader", Scene);
 		Assert.Contains(Constants.achievement_use_skip_level, OnPlatform());
 		Assert.Equal(1, PlayerPrefs.GetInt(ClassAchi.PREFS_UNLOCKED + ClassAchievements.LAUNCH_FLOOD));
 		Assert.Equal(1, PlayerPrefs.GetInt(ClassAchi.PREFS_ON_PLATFORM + ClassAchievements.SKIP_LEVEL));
