@@ -69,6 +69,17 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
+	public void LoginSignsInAPlayerWhoIsNotSignedIn()
+	{
+		ToMenu();
+		Social.Active = new UnityEngine.SocialPlatforms.LocalPlatform();
+		Printed();
+		Run("click butLogin");
+		Assert.True(Social.localUser.authenticated);
+		Assert.Contains("Authenticated ok", Printed());
+	}
+
+	[Fact]
 	public void PlayFadesToTheSelector()
 	{
 		ToMenu();
