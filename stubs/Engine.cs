@@ -104,12 +104,19 @@ namespace UnityEngine.Host
 			if (deferAwake == 0 && c is MonoBehaviour mb && c.go.activeInHierarchy) CallAwake(mb);
 		}
 
-		private static void Track(Component c)
+		/// <summary>Adds the component to, or removes it from, the lists the frame loop goes through.</summary>
+		private static void Track(Component c, bool add = true)
 		{
-			if (c is MonoBehaviour mb) behaviours.Add(mb);
-			if (c is Rigidbody2D rb) bodies.Add(rb);
-			if (c is Collider2D col) colliders.Add(col);
-			if (c is Animator an) animators.Add(an);
+			if (c is MonoBehaviour mb) Keep(behaviours, mb, add);
+			if (c is Rigidbody2D rb) Keep(bodies, rb, add);
+			if (c is Collider2D col) Keep(colliders, col, add);
+			if (c is Animator an) Keep(animators, an, add);
+		}
+
+		private static void Keep<T>(List<T> list, T item, bool add)
+		{
+			if (add) list.Add(item);
+			else list.Remove(item);
 		}
 
 		private static void CallAwake(MonoBehaviour mb)
@@ -382,7 +389,7 @@ namespace UnityEngine.Host
 				if (c is MonoBehaviour mb && mb.awoken) Send(mb, "OnDestroy");
 				c.destroyed = true;
 				c.go.components.Remove(c);
-				Untrack(c);
+				Track(c, false);
 				return;
 			}
 			var go = (GameObject)o;
@@ -401,19 +408,11 @@ namespace UnityEngine.Host
 				foreach (Component comp in g.components)
 				{
 					comp.destroyed = true;
-					Untrack(comp);
+					Track(comp, false);
 				}
 			}
 			if (go.transform.parent != null) go.transform.parent.children.Remove(go.transform);
 			go.transform.parentTr = null;
-		}
-
-		private static void Untrack(Component c)
-		{
-			if (c is MonoBehaviour mb) behaviours.Remove(mb);
-			if (c is Rigidbody2D rb) bodies.Remove(rb);
-			if (c is Collider2D col) colliders.Remove(col);
-			if (c is Animator an) animators.Remove(an);
 		}
 
 		internal static void DontDestroyOnLoad(Object target)
