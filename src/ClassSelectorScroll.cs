@@ -58,7 +58,7 @@ public class ClassSelectorScroll : MonoBehaviour
 	/// </summary>
 	public void goNewPosY(float y)
 	{
-		goY = Mathf.Clamp(transform.position.y - y, border - maxY, -border - minY);
+		goY = clampY(transform.position.y - y);
 		isGo = true;
 	}
 
@@ -107,7 +107,15 @@ public class ClassSelectorScroll : MonoBehaviour
 	private void setPosY(float y)
 	{
 		Vector3 pos = transform.position;
-		transform.position = new Vector3(pos.x, Mathf.Clamp(y, border - maxY, -border - minY), pos.z);
+		transform.position = new Vector3(pos.x, clampY(y), pos.z);
+	}
+
+	/// <summary>
+	/// The lowest and the highest icon stay within border of the screen's middle.
+	/// </summary>
+	private float clampY(float y)
+	{
+		return Mathf.Clamp(y, border - maxY, -border - minY);
 	}
 
 	void OnDestroy()

@@ -16,7 +16,7 @@ namespace UnityEngine.Events
 
 		public void RemoveAllListeners() { listeners.Clear(); }
 
-		/// <summary>Host: a call kept with the scene or prefab, as the inspector would wire it ("SetActive" on a GameObject: SetActive(true)).</summary>
+		/// <summary>Host: a call kept with the scene or prefab, as the inspector would wire it (a GameObject target is switched on: SetActive(true)).</summary>
 		public void AddPersistentListener(Object target, string methodName)
 		{
 			persistent.Add(new KeyValuePair<Object, string>(target, methodName));
@@ -37,8 +37,7 @@ namespace UnityEngine.Events
 		{
 			foreach (var p in persistent.ToArray())
 			{
-				if (p.Key is GameObject go && p.Value == "SetActive") go.SetActive(true);
-				else if (p.Key is GameObject go2) go2.SendMessage(p.Value);
+				if (p.Key is GameObject go) go.SetActive(true);
 				else if (p.Key is Component c && !c.destroyed) Engine.Send(c, p.Value);
 			}
 			foreach (UnityAction a in listeners.ToArray())
