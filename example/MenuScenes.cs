@@ -15,6 +15,7 @@ public static partial class Host
 		GameObject clear;
 		ClassSliderYesNo yesNo = YesNo("sliderClearProgress", out clear);
 		yesNo.textMain.text = yesNo.textFon.text = "Clear progress?";
+		yesNo.gameObject.AddComponent<ClassSliderClearProgress>();
 		Prefab(clear);
 		GameObject dialog;
 		YesNo("sliderYesNo", out dialog);

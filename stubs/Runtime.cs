@@ -157,6 +157,8 @@ namespace UnityEngine
 
 		public static void SetString(string key, string value) { values[key] = value; }
 
+		public static void DeleteKey(string key) { values.Remove(key); }
+
 		public static void DeleteAll() { values.Clear(); }
 
 		/// <summary>Host: every saved key and value.</summary>

@@ -143,6 +143,24 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
+	public void ClearProgressOkLeavesOnlyLevelOneAndItsCloseKeepsThem()
+	{
+		ToMenu();
+		Run("click butSettings", "frames 60", "click corner1", "click corner2", "click corner3", "click corner4", "frames 60");
+		Run("click butSettings", "frames 60");
+		for (int i = 0; i < 10; i++) Run("click corner4");
+		Run("click butClear", "frames 60", "click butClose", "frames 60");
+		Assert.Null(Find("sliderClearProgress(Clone)"));
+		Assert.Equal(1, PlayerPrefs.GetInt(ClassIconLevel.PassedLevel + 5));
+		Run("click butClear", "frames 60", "click butOk", "frames 100", "click butClose", "frames 60", "click butPlay", "frames 40");
+		Assert.Equal("Selector", Scene);
+		Assert.True(Find("level1").transform.Find("butOpen").gameObject.activeSelf);
+		Assert.True(Find("level2").transform.Find("picClose").gameObject.activeSelf);
+		Assert.Equal(0, PlayerPrefs.GetInt(ClassIconLevel.PassedLevel + 5));
+		NoErrors();
+	}
+
+	[Fact]
 	public void SocialLinksOpenTheirAddressesAndCloseResumes()
 	{
 		ToMenu();
