@@ -24,7 +24,10 @@ public static partial class Host
 public static class LevelParts
 {
 	public static GameObject FireBall, EggSliz, EggOsk, WoodOsk, GlassOsk, OilOsk, Fire, Blow;
-	public static GameObject AreaEpidem, DistanceEpidem, GroundPiece;
+	public static GameObject AreaEpidem, DistanceEpidem, GroundPiece, Controler, FireballControler;
+
+	/// <summary>Level 5 gives the fireball alone, so it can be lost; level 6 adds the pieces to the layout.</summary>
+	public const int FireballLevel = 5, PiecesLevel = 6;
 
 	public static void Prefabs()
 	{
@@ -53,7 +56,8 @@ public static class LevelParts
 		Animate(Blow, Anim("blow", 0.5f, false, 0.25f, "onMiddle", 0.5f, "onEnd")).Play("blow");
 		FireBallPrefab();
 		DisasterParts();
-		DisasterControler();
+		Controler = DisasterControler(false);
+		FireballControler = DisasterControler(true);
 		LevelMenu();
 		Sliders();
 		GameObject name = Obj("nameDisaterInGame", null);
@@ -71,6 +75,7 @@ public static class LevelParts
 	/// </summary>
 	public static void Level(int index)
 	{
+		Resources.Register("disasterControler", index == FireballLevel ? FireballControler : Controler);
 		ClassLevelController c = Pic("levelController", null, 0, 0, 0.1f, 0.1f).AddComponent<ClassLevelController>();
 		c.arrAudio = new AudioSource[10];
 		c.soundFail = Clip("fail");
@@ -114,16 +119,50 @@ public static class LevelParts
 		glass.arrTresk = Clips("glassTresk", 3);
 		glass.arrBreak = Clips("glassBreak", 5);
 		ClassStone stone = Breakable<ClassStone>("stone", -0.5f, 1f, 0.7f, 0.7f, null);
-		Breakable<ClassMetal>("metal", -3f, 1.2f, 0.8f, 0.8f, null).koefImpFromBlow = 0.3f;
+		ClassMetal metal = Breakable<ClassMetal>("metal", -3f, 1.2f, 0.8f, 0.8f, null);
+		metal.koefImpFromBlow = 0.3f;
 		GameObject zone = Obj("zone", null, -0.5f, 2.2f);
 		zone.AddComponent<BoxCollider2D>().isTrigger = true;
 		ClassDestroyObjIfOtherObjInMe trigger = zone.AddComponent<ClassDestroyObjIfOtherObjInMe>();
 		trigger.objectInArea = stone.gameObject;
 		trigger.objectDestroy = glass.gameObject;
+		Egg[] eggs = new Egg[3];
 		for (int i = 0; i < 3; i++)
 		{
-			Egg("egg" + (i + 1), 3.35f + 0.85f * i, -2.3f);
+			eggs[i] = Egg("egg" + (i + 1), 3.35f + 0.85f * i, -2.3f);
 		}
+		if (index == PiecesLevel)
+		{
+			Pieces(metal.gameObject, eggs[1].gameObject);
+		}
+	}
+
+	/// <summary>
+	/// Level 6's pieces. Over the dynamite: a rock, a stone that a blast throws three steps late into a
+	/// zone that breaks the metal, and a link that a blast throws into a trigger that removes it. A
+	/// clamp holds egg2 to the ground until a rift takes the ground away. A button restarts the level.
+	/// </summary>
+	private static void Pieces(GameObject metal, GameObject egg)
+	{
+		Thing("rock", null, -2.9f, -1.6f, 0.5f, 0.5f, false, 1f).AddComponent<ClassRock>();
+		Breakable<ClassStoneOnBlow>("stoneOnBlow", -3.6f, -1.5f, 0.5f, 0.5f, null);
+		Thing("link", null, -1f, -1.6f, 0.6f, 0.2f, false, 1f).AddComponent<ClassLink>();
+		GameObject zone = Obj("tagZone", null, -5f, 0f);
+		zone.AddComponent<BoxCollider2D>().isTrigger = true;
+		ClassDestroyObjIfTagInMe tagZone = zone.AddComponent<ClassDestroyObjIfTagInMe>();
+		tagZone.tagInArea = "stoneOnBlow";
+		tagZone.objectDestroy = metal;
+		GameObject remover = Obj("destroyOnTrigger", null, 2.5f, -0.8f);
+		remover.AddComponent<BoxCollider2D>().isTrigger = true;
+		remover.AddComponent<DestroyOnTrigger>();
+		GameObject clamp = Obj("homut", null, 4.2f, -2.7f);
+		BoxCollider2D grip = clamp.AddComponent<BoxCollider2D>();
+		grip.size = new Vector2(0.1f, 0.1f);
+		grip.isTrigger = true;
+		clamp.AddComponent<ClassHomutEggToGround>().gameObjEgg = egg;
+		Button reset = Btn("btnReset", null, null, null, -1.5f, 3.3f);
+		reset.gameObject.AddComponent<ClassBtnReset>();
+		reset.gameObject.AddComponent<ClassButtonReset>().bImage = reset.image;
 	}
 
 	/// <summary>
@@ -263,13 +302,17 @@ public static class LevelParts
 
 	/// <summary>
 	/// One icon a disaster, each launching once, with the prefab it makes: the hive, the water, the
-	/// wind's arrow and the rift's knife.
+	/// wind's arrow and the rift's knife; or the fireball's icon alone.
 	/// </summary>
-	private static void DisasterControler()
+	private static GameObject DisasterControler(bool fireballAlone)
 	{
 		GameObject root = Obj("disasterControler", null);
 		root.AddComponent<ClassIconController>();
 		Icon<ClassIconBallDisaster>(root, "iconBall", "Fireball", 1).prefabDisaster = FireBall;
+		if (fireballAlone)
+		{
+			return root;
+		}
 		ClassIconBeeDisaster bees = Icon<ClassIconBeeDisaster>(root, "iconBees", "Bee swarm", 1);
 		bees.prefabDisaster = Hive();
 		bees.timeDisaster = 15;
@@ -284,7 +327,7 @@ public static class LevelParts
 		GameObject nozh = Pic("nozh", null, 0, 0, 0.2f, 1.5f);
 		nozh.AddComponent<ClassNozhRazlom>();
 		Icon<ClassLandDisaster>(root, "iconRazlom", "Rift", 1).prefabDisaster = nozh;
-		Prefab(root);
+		return root;
 	}
 
 	/// <summary>

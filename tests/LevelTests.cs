@@ -128,6 +128,37 @@ public class LevelTests : GameTest
 	}
 
 	[Fact]
+	public void LevelSixPiecesActOnTheRiftTheBlastAndTheResetButton()
+	{
+		ToLevel(LevelParts.PiecesLevel);
+		Rigidbody2D egg2 = Find("egg2").GetComponent<Rigidbody2D>();
+		Assert.True(egg2.isKinematic);
+		Launch("iconRazlom", 4.2f, 0f);
+		Run("frames 10");
+		Assert.Null(Find("homut"));
+		Assert.False(egg2.isKinematic);
+		GameObject rock = Find("rock"), stone = Find("stoneOnBlow");
+		Vector3 rockAt = rock.transform.position, stoneAt = stone.transform.position;
+		Launch(-1.5f, 0f);
+		Run("hold -2.2 -2.4 40");
+		for (int i = 0; i < 200 && rock.transform.position == rockAt; i++) Run("frames 1");
+		Assert.Equal(stoneAt, stone.transform.position);
+		Run("frames 3");
+		Assert.NotEqual(stoneAt, stone.transform.position);
+		Assert.Null(Find("link"));
+		Run("frames 40");
+		Assert.Null(Find("metal"));
+		Assert.Null(Find("stoneOnBlow"));
+		Assert.True(rock.transform.position.y > ClassLevelController.LevelController.outScreenY);
+		Run("frames 50");
+		Assert.NotNull(Find("rock"));
+		Run("click btnReset", "frames 80");
+		Assert.Equal(1, ClassLevelController.CountReset);
+		Assert.NotNull(Find("homut"));
+		NoErrors();
+	}
+
+	[Fact]
 	public void DynamiteLitByTheBallBlowsOilIntoAFireThatBurnsWoodButNotTheWall()
 	{
 		ToLevel(2);
@@ -214,12 +245,8 @@ public class LevelTests : GameTest
 	[Fact]
 	public void LossMakesTheEggsLaughAndRestartsTheLevel()
 	{
-		ToLevel(2);
-		// This level gives the fireball alone.
-		foreach (ClassBaseIconDisaster icon in ClassBaseIconDisaster.ArrIconDisasterObjClass)
-		{
-			icon.countStart = icon is ClassIconBallDisaster ? 1 : 0;
-		}
+		ToLevel(LevelParts.FireballLevel);
+		Assert.Single(ClassBaseIconDisaster.ArrIconDisasterObjClass);
 		Launch(-1.5f, 1.2f);
 		Run("hold -3 1.2 40");
 		bool laughed = false;
@@ -231,7 +258,7 @@ public class LevelTests : GameTest
 		Assert.True(laughed);
 		Assert.Equal(1, ClassLevelController.CountReset);
 		Run("frames 60");
-		Assert.Equal("Level2", Scene);
+		Assert.Equal("Level5", Scene);
 		Assert.Equal("1", Find<ClassIconBallDisaster>().textCount.text);
 		Assert.Equal(3, Eggs().Length);
 		NoErrors();
