@@ -125,7 +125,7 @@ public class ClassBaseButton : MonoBehaviour, ISelectHandler, IEventSystemHandle
 		base.StopCoroutine(this.setAlpha0(true, 0.08f));
 	}
 
-	public void startAlphaTo1(bool isDestory = true, float step = 0.08f)
+	public void startAlphaTo1(bool isDestory = false, float step = 0.08f)
 	{
 		if (base.gameObject.activeSelf)
 		{
@@ -133,7 +133,7 @@ public class ClassBaseButton : MonoBehaviour, ISelectHandler, IEventSystemHandle
 		}
 	}
 
-	public IEnumerator setAlpha1(bool isDestory = true, float step = 0.08f)
+	public IEnumerator setAlpha1(bool isDestory = false, float step = 0.08f)
 	{
 		float i = 0f;
 		while (i <= 1f)

@@ -20,7 +20,7 @@ public class ClassCoins : MonoBehaviour
 		{
 			if (ClassCoins.m_instance == null)
 			{
-				ClassCoins.m_instance = new ClassCoins();
+				ClassCoins.m_instance = new GameObject("ClassCoins").AddComponent<ClassCoins>();
 				ClassCoins.m_instance.Awake();
 			}
 			return ClassCoins.m_instance;

@@ -57,7 +57,7 @@ public class ClassDestroyObjects:ClassDynamicObjects
             {
                 // A copy is made because writing to the shared material would alter every collider
                 // that uses it.
-                PhysicsMaterial2D mater=PhysicsMaterial2D.Instantiate(box.sharedMaterial);
+                PhysicsMaterial2D mater=box.sharedMaterial!=null?PhysicsMaterial2D.Instantiate(box.sharedMaterial):new PhysicsMaterial2D();
                 if(ownFriction>0)
                     mater.friction=ownFriction;
                 if(ownBounciness>0)

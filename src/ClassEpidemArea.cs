@@ -14,8 +14,8 @@ public class ClassEpidemArea:ClassBaseGameObject
         base.Update();
         if(isStartHide==false)
         {
-            // If the source's gameObject is gone, the zone fades out through startHide.
-            if(eggParentObjectClass.gameObject!=null)
+            // Once the source egg is destroyed, the zone fades out through startHide.
+            if(eggParentObjectClass!=null)
             {//если тот кто вызвал эпидему существует, то с ним устанавливаем позицию
                 Vector3 pos1=new Vector3(eggParentObjectClass.tSkelet.transform.position.x,eggParentObjectClass.tSkelet.transform.position.y,0);
                 transform.position=pos1;//(новое положения яйца с эпидемии)

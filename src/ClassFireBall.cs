@@ -9,7 +9,7 @@ using UnityEngine;
 /// </summary>
 public class ClassFireBall : ClassDestroyObjects {
 
-    private bool isReadyToFly = true, isReadyToTrace;
+    private bool isReadyToFly, isReadyToTrace;
     private bool isMouseUpWas;
     /// <summary>
     /// Steps to wait before nudging lastPos again while the ball stands still.
@@ -77,7 +77,7 @@ public class ClassFireBall : ClassDestroyObjects {
         // Checks for leaving the screen are turned off for the fireball.
         isTestOutScreen = false;
 
-        StartCoroutine(moveFirst());
+        StartCoroutine("moveFirst");
         // Runs after base.Start(), so these physics values replace whatever the base class set.
         createOwnPhysicParam(99999f, 0.01f);
 
@@ -347,7 +347,7 @@ public class ClassFireBall : ClassDestroyObjects {
         isStartCancel = true;
         // The collider is removed first so a shrinking ball can't set off collisions.
         Destroy(GetComponent<CircleCollider2D>());
-        StopCoroutine(moveFirst());
+        StopCoroutine("moveFirst");
         StartCoroutine(cancel());
     }
     IEnumerator cancel() {

@@ -60,9 +60,8 @@ public class ClassFonLevel : MonoBehaviour {
         if (++timerBeforSounds > pauseBeforSounds) {
             timerBeforSounds = 0;
             pauseBeforSounds = UnityEngine.Random.Range(2000, 3500);
-            // The int upper bound is excluded, so this is always 0 and only the first animal clip
-            // plays.
-            int val = UnityEngine.Random.Range(0, 1);
+            // The int upper bound is excluded, so any animal clip may play.
+            int val = UnityEngine.Random.Range(0, arrSoundAnimal.Length);
             Sound.Play(audioSoursFonSounds,arrSoundAnimal[val], 0.3f, false, true, true);
         }
     }

@@ -92,6 +92,11 @@ public class ClassIconSliderRemoveads : ClassIconButSliderShop {
 		textFieldValueCost.text = cost;
 		imageBuy.SetActive(true);
 		
+		butFon.interactable = true;
+		Color c = imageNoAds.GetComponent<CanvasRenderer>().GetComponent<Image>().color;
+		c.a = 1f;
+		imageNoAds.GetComponent<CanvasRenderer>().GetComponent<Image>().color = c;
+		
 		isLocked = false;
 	}
 	

@@ -138,7 +138,7 @@ private void buyWardrobe()
 	void closeYesNo(object sender = null)
 	{
 		print("ClassIconSliderWardrobe closeYesNo");
-		NotificationCenter.getI.removeCallback(ClassSliderYesNo.CLICK_OK, closeYesNo);
+		NotificationCenter.getI.removeCallback(ClassSliderYesNo.CLICK_CLOSE, closeYesNo);
 		NotificationCenter.getI.removeCallback(ClassSliderYesNo.CLICK_OK, okYesNo);
 		NotificationCenter.getI.removeCallback(ClassSliderYesNo.CLICK_OK, okYesNoNoMoney);
 	}

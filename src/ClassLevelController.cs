@@ -271,7 +271,7 @@ if(isPause) return;
 			{			
 			 
 				controllerIconDisasters.GetComponent<ClassIconController>().stopAllDisastersIfLevelPassed();
-				StopCoroutine(waitLevelLose());
+				StopCoroutine("waitLevelLose");
 				if(! ClassIconController.IconController.getIsExistsWorkedDisaster() && ! isLevelPassed)
 				{
 					levelWinFromGame();
@@ -295,7 +295,7 @@ if(isPause) return;
 		{
 			if (isLiveEggsNo && ! isLevelPassed)
 			{
-					StopCoroutine(waitLevelLose());
+					StopCoroutine("waitLevelLose");
 					levelWinFromGame();
 			}
 		}
@@ -315,7 +315,7 @@ if(isPause) return;
 		public void levelPassed(int isNoSkip = 1)
 		{
 		 	isLevelPassed = true;
-				StopCoroutine(waitLevelLose());
+				StopCoroutine("waitLevelLose");
 				PlayerPrefs.SetInt(ClassIconLevel.PassedLevel + NumLevel, 1);
 				if(PlayerPrefs.GetInt(ClassIconLevel.NoSkipLevel + NumLevel) != 1)
 				{
@@ -358,7 +358,7 @@ if(isPause) return;
 		}
 		void disastersCountOver(object sender)
 		{
-				if(!isLiveEggsNo) StartCoroutine(waitLevelLose());
+				if(!isLiveEggsNo) StartCoroutine("waitLevelLose");
 		}
 		
 		public void resetTimeWaitLose()

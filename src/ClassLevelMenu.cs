@@ -37,7 +37,6 @@ public class ClassLevelMenu : MonoBehaviour {
 			if (m_Instance == null)
 			{
 				m_Instance = ((GameObject)Instantiate(Resources.Load("levelMenu"))).GetComponent<ClassLevelMenu>();
-				m_Instance.Awake();
 			}
 			return m_Instance;
 		}

@@ -12,7 +12,7 @@ public class ClassMath : MonoBehaviour {
         start *= 100;
         end *= 100;
         ArrayList arrayList = new ArrayList();
-        float dist = Vector3.Distance(start, end);
+        float dist = Vector2.Distance(start, end);
 
         // A step of zero or less never ends this loop.
         for (float timer = 0; timer < dist; timer += step) {

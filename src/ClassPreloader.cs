@@ -128,6 +128,7 @@ public class ClassPreloader : MonoBehaviour
 		if(TextDebug!=null) TextDebug.text+="\n --- LoadAdMobInMenu IsAdMobeWasShowInMainMenu=false";
 		string adUnitId = "unused";
 		adUnitId = "YOUR_ADMOB_MENU_INTERSTITIAL_UNIT_ID";
+		if(InterstitialInMenu!=null) InterstitialInMenu.Destroy();
 		InterstitialInMenu = new InterstitialAd(adUnitId);
 		AdRequest request = new AdRequest.Builder().Build();
 		
@@ -258,6 +259,7 @@ public class ClassPreloader : MonoBehaviour
 					if(numLevel%3==0)
 					{
 						if(consol!=null) consol.text+="\n- подгружаем межуровневую заново";
+						InterstitialAfterLevel.Destroy();
 						LoadAdMobAfterLevel();
 					}
 				}

@@ -187,7 +187,7 @@ public class ClassSliderCoints : MonoBehaviour, IStoreListener
 
 
 
-    void OnDestory()
+    void OnDestroy()
     {
         SliderCoints = null;
     }

@@ -26,7 +26,7 @@ public class ClassSliderWardrobe : MonoBehaviour
     }
 
 
-    void OnDestory()
+    void OnDestroy()
     {
         SliderWardrobe = null;
     }

@@ -17,12 +17,12 @@ public class ClassStoneOnBlow : ClassStone
             // The impulse points away from the blast centre and grows with distance, mass and both
             // factors; with mass 2 and factors of 1, a stone 1 unit away gets 10.
             vv = new Vector2((force.x - posBlow.x) * k, (force.y - posBlow.y) * k);
-            StartCoroutine(startBlow());
+            StartCoroutine(startBlow(vv));
         }
     }
 
     private Vector2 vv;
-    IEnumerator startBlow()
+    IEnumerator startBlow(Vector2 vv)
     {
         // The impulse is delayed three fixed steps before it is applied.
         yield return new WaitForFixedUpdate();

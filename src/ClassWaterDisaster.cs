@@ -110,7 +110,7 @@ public class ClassWaterDisaster : ClassBaseGameObject
 		}
 	}
 	
-	void OnTriggerExis2D(Collider2D other)
+	void OnTriggerExit2D(Collider2D other)
 	{
 		ClassBaseGameObject item = other.gameObject.GetComponent<ClassBaseGameObject>();
 		

@@ -82,12 +82,28 @@ public class DisasterTests : GameTest
 	}
 
 	[Fact]
+	public void AnEggTheRecedingWaterLeftSpinsInTheWind()
+	{
+		ToLevel(2);
+		// The water's top stops just under y 0: this egg gets wet but does not drown.
+		Egg egg = Find("egg1").GetComponent<Egg>();
+		egg.transform.position = new Vector3(3.35f, -0.1f, 0);
+		ClassBaseIconDisaster flood = Launch("iconFlood", 0, 0);
+		Run("frames 550");
+		Assert.True(flood.isWorking);
+		Launch("iconWind", 2f, 0);
+		Run("frames 5");
+		Assert.True(Math.Abs(egg.body.angularVelocity) > 100f);
+		NoErrors();
+	}
+
+	[Fact]
 	public void WaterPutsOutFireAndBlowsUpAFireballInIt()
 	{
 		ToLevel(2);
 		Find<ClassIconBallDisaster>().countStart = 2;
 		Launch("iconBall", -1.5f, 0);
-		Run("frames 25", "hold -2.2 -2.4 40", "frames 100");
+		Run("frames 60", "hold -2.2 -2.4 40", "frames 100");
 		Assert.NotNull(Find<ClassFire>());
 		Launch("iconFlood", 0, 0);
 		Run("frames 100");

@@ -16,7 +16,7 @@ public class LevelTests : GameTest
 	private static void Launch(float x, float y)
 	{
 		Launch("iconBall", x, y);
-		Run("frames 25");
+		Run("frames 60");
 	}
 
 	[Fact]
@@ -104,10 +104,13 @@ public class LevelTests : GameTest
 	public void FireballGrowsSparksOnTheGroundAndExplodesOnAnEgg()
 	{
 		ToLevel(2);
+		// An own friction on a collider with no material of its own gets a fresh material.
+		Find<ClassIconBallDisaster>().prefabDisaster.GetComponent<ClassFireBall>().ownFriction = 0.5f;
 		Tap(Find("iconBall").transform.position);
 		Tap(new Vector3(1f, -1f));
 		Assert.True(Find<ClassFireBall>().transform.localScale.x < 0.5f);
-		Run("frames 25", "hold 1 -3.3 40");
+		Assert.Equal(0.5f, Find<ClassFireBall>().GetComponent<CircleCollider2D>().sharedMaterial.friction);
+		Run("frames 60", "hold 1 -3.3 40");
 		Assert.True(Find<ClassFireBall>().transform.localScale.x >= 1f);
 		Assert.NotNull(Find<ClassIskra>());
 		Assert.NotNull(Find<ClassTraceFireBall>());
@@ -239,6 +242,21 @@ public class LevelTests : GameTest
 		Assert.NotNull(Find("butSelector"));
 		Run("click butNext", "frames 80");
 		Assert.Equal("Selector", Scene);
+		NoErrors();
+	}
+
+	[Fact]
+	public void EggsBrokenAfterTheLastLaunchEndedWinOnce()
+	{
+		ToLevel(LevelParts.FireballLevel);
+		Launch(-1.5f, 1.2f);
+		Run("hold -3 1.2 40", "frames 50");
+		foreach (Egg egg in Eggs()) egg.destoyFromOtherObject();
+		Run("frames 250");
+		Assert.True(Find<ClassSliderCompleteLevel>().isStopedInCenterWas);
+		// The wait for a loss, started when no launch was left, ended with the win.
+		Run("click butClose", "frames 700");
+		Assert.Null(Find<ClassSliderCompleteLevel>());
 		NoErrors();
 	}
 

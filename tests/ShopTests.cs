@@ -69,7 +69,12 @@ public class ShopTests : GameTest
 	public void AdRemovalTicksOnlyWhenPaidAndIsRestored()
 	{
 		ToMenu();
-		Run("click butShop", "frames 60", "click iconRemoveAds", "frames 120");
+		Run("click butShop", "frames 60");
+		// Locked while the store was connecting, opened once it was.
+		ClassIconSliderRemoveads icon = Find<ClassIconSliderRemoveads>();
+		Assert.True(icon.butFon.interactable);
+		Assert.Equal(1f, icon.imageNoAds.GetComponent<Image>().color.a);
+		Run("click iconRemoveAds", "frames 120");
 		Assert.Equal(0, ClassIconSliderRemoveads.GetIsRemoveAdsWasBuy());
 		Assert.Null(Find("picGalIconWardrobe"));
 
