@@ -19,11 +19,11 @@ public class ClassBaseAnimation : MonoBehaviour
 
 	public void gotoAndStop(string nameAnim, int numFrame)
 	{
-		float num = this.getAnimLengh(nameAnim);
+		float lengthFrames = this.getAnimLengh(nameAnim);
 		// Frames count from 1: a 0.5 s clip is 30 frames, so frame 16 maps to normalized time
 		// 15/30 = 0.5.
-		float num2 = 1f / num * (float)(numFrame - 1);
-		this.anim.Play(nameAnim, 0, num2);
+		float normalizedTime = 1f / lengthFrames * (numFrame - 1);
+		this.anim.Play(nameAnim, 0, normalizedTime);
 		this.anim.speed = 0f;
 	}
 

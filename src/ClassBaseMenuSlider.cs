@@ -102,12 +102,12 @@ public class ClassBaseMenuSlider : ClassBaseGameObject
 		}
 		if (this.isChangingAlphaPanelToBlack)
 		{
-			float num = this.panelRender.GetAlpha();
+			float alpha = this.panelRender.GetAlpha();
 			// The backdrop rises 0.05 per frame and stops short of 0.95; stopedInCenter then sets
 			// it to exactly 0.95.
-			if ((num += 0.05f) < 0.95f)
+			if ((alpha += 0.05f) < 0.95f)
 			{
-				this.panelRender.SetAlpha(num);
+				this.panelRender.SetAlpha(alpha);
 			}
 			else
 			{
@@ -116,10 +116,10 @@ public class ClassBaseMenuSlider : ClassBaseGameObject
 		}
 		if (this.isChangingAlphaPanelTo0)
 		{
-			float num = this.panelRender.GetAlpha();
-			if ((num -= 0.05f) > 0f)
+			float alpha = this.panelRender.GetAlpha();
+			if ((alpha -= 0.05f) > 0f)
 			{
-				this.panelRender.SetAlpha(num);
+				this.panelRender.SetAlpha(alpha);
 			}
 			else
 			{

@@ -112,10 +112,10 @@ public class ClassBee : ClassDestroyObjects
 
 		//  подталкивани
 
-		float vel = Vector3.Distance(target,transform.position);
+		float dist = Vector3.Distance(target,transform.position);
 		// Force grows with distance, but the clamp keeps it between 0.005 and 0.01 before k_Forse
 		// scales it; e.g. distance 2 with mass 1 gives 1.8, clamped to 0.01.
-		float force = angry * (body.mass) * vel;
+		float force = angry * (body.mass) * dist;
 		force = Mathf.Clamp(force,0.005f,0.01f);
 		force *= k_Forse;
 

@@ -58,22 +58,22 @@ public class ClassBlow : MonoBehaviour
 
 	private void inTrigger(Collider2D other)
 	{
-		ClassStaticObjects component = other.gameObject.GetComponent<ClassStaticObjects>();
+		ClassStaticObjects staticObj = other.gameObject.GetComponent<ClassStaticObjects>();
 		// The object that spawned the blast is never hit by it.
-		if (component != null && component.gameObject != this.parentObj)
+		if (staticObj != null && staticObj.gameObject != this.parentObj)
 		{
 			if (this.timeLiveTrigger == 8)
 			{
-				FixedJoint2D component2 = component.GetComponent<FixedJoint2D>();
-				if (component2 != null)
+				FixedJoint2D joint = staticObj.GetComponent<FixedJoint2D>();
+				if (joint != null)
 				{
-					UnityEngine.Object.DestroyObject(component2);
+					UnityEngine.Object.DestroyObject(joint);
 				}
 			}
 			// The force lands on only three fixed steps, after the joints are gone.
 			if (this.timeLiveTrigger > 8 && this.timeLiveTrigger < 12)
 			{
-				component.onBlow(base.transform.position, this.kForce);
+				staticObj.onBlow(base.transform.position, this.kForce);
 			}
 		}
 	}

@@ -127,19 +127,19 @@ public class ClassCanvasMainMenu : MonoBehaviour
 		MonoBehaviour.print("ClassBatch showMessageFromBatch!!");
 		this.isMessageFromBatchShowed = true;
 		string text = string.Empty;
-		int num = 0;
-		// Any other partner leaves the text empty and num at 0.
+		int fontSize = 0;
+		// Any other partner leaves the text empty and fontSize at 0.
 		if (ClassFlags.FirmPromoBatch == ClassFlags.AppGratis)
 		{
 			text = "Congrats!\nYou've unlocked ad-free version\nand 20,000 coins\nthanks to AppGratis";
-			num = 26;
+			fontSize = 26;
 		}
 		if (ClassFlags.FirmPromoBatch == ClassFlags.MyAppFree)
 		{
 			text = "Congrats!\nNow you have\nad-free version\nand 20,000 coins\nthanks to myAppFree";
-			num = 26;
+			fontSize = 26;
 		}
-		ClassSliderYesNoMain.Show(text, true, false, true, 0, num);
+		ClassSliderYesNoMain.Show(text, true, false, true, 0, fontSize);
 		// Clearing the flag stops later menu visits from showing the message again.
 		ClassBatch.IsShowMessageFromBatch = false;
 	}
