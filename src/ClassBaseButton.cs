@@ -51,9 +51,9 @@ public class ClassBaseButton : MonoBehaviour, ISelectHandler, IEventSystemHandle
 	/// From now on OnMouseDown sends the named message to this object instead of posting
 	/// notifications.
 	/// </summary>
-	public void waitClickEvent(GameObject gameObject, string _nameFucntion)
+	public void waitClickEvent(GameObject receiver, string _nameFucntion)
 	{
-		this.objectReceiveEvent = gameObject;
+		this.objectReceiveEvent = receiver;
 		this.nameFucntion = _nameFucntion;
 	}
 
@@ -100,14 +100,14 @@ public class ClassBaseButton : MonoBehaviour, ISelectHandler, IEventSystemHandle
 	/// </summary>
 	public IEnumerator setAlpha0(bool isDestory = true, float step = 0.08f)
 	{
-		float i = 1f;
-		while (i >= 0f)
+		float alpha = 1f;
+		while (alpha >= 0f)
 		{
 			Color c = this.bImage.color;
-			c.a = i;
+			c.a = alpha;
 			this.bImage.color = c;
 			yield return new WaitForEndOfFrame();
-			i -= step;
+			alpha -= step;
 		}
 		this.endActionAlpha0();
 		if (isDestory)
@@ -135,14 +135,14 @@ public class ClassBaseButton : MonoBehaviour, ISelectHandler, IEventSystemHandle
 
 	public IEnumerator setAlpha1(bool isDestory = false, float step = 0.08f)
 	{
-		float i = 0f;
-		while (i <= 1f)
+		float alpha = 0f;
+		while (alpha <= 1f)
 		{
 			Color c = this.bImage.color;
-			c.a = i;
+			c.a = alpha;
 			this.bImage.color = c;
 			yield return new WaitForEndOfFrame();
-			i += step;
+			alpha += step;
 		}
 		this.endActionAlpha1();
 		if (isDestory)
