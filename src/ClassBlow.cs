@@ -17,7 +17,7 @@ public class ClassBlow : MonoBehaviour
 
 	private bool isMiddle;
 
-	private CircleCollider2D cC;
+	private CircleCollider2D circleCollider;
 
 	public AudioClip soundBlow;
 
@@ -26,8 +26,8 @@ public class ClassBlow : MonoBehaviour
 	private void Start()
 	{
 		ClassLevelController.LevelController.playSound(this.soundBlow, 1f);
-		this.cC = base.GetComponent<CircleCollider2D>();
-		this.cC.radius *= this.kRadius;
+		this.circleCollider = base.GetComponent<CircleCollider2D>();
+		this.circleCollider.radius *= this.kRadius;
 		// Each blast restarts the level's lose countdown.
 		ClassLevelController.LevelController.resetTimeWaitLose();
 	}
