@@ -102,8 +102,7 @@ public class ClassBaseIconDisaster : MonoBehaviour
 		float minDist = float.MaxValue;
 		foreach (ClassBaseIconDisaster cur in ArrIconDisasterObjClass)
 		{
-			Vector3 posIcon = cur.transform.position;
-			float dist = Vector2.Distance(pos, posIcon);
+			float dist = Vector2.Distance(pos, cur.transform.position);
 			if (dist < cur.radiusTouch && dist < minDist && cur.gameObject.activeInHierarchy)
 			{
 				minDist = dist;

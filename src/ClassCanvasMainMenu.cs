@@ -197,8 +197,7 @@ public class ClassCanvasMainMenu : MonoBehaviour
 		if (success)
 		{
 			MonoBehaviour.print("Authenticated ok");
-			Text text = this.textDebug;
-			text.text = text.text + "\nAuthenticated ok: user - " + Social.localUser.userName;
+			this.textDebug.text += "\nAuthenticated ok: user - " + Social.localUser.userName;
 			// After sign-in, local progress is pushed first, then server achievements are loaded
 			// to synchronise.
 			ClassAchievements.UpdateAchievementsAndLeaderboards();
@@ -213,15 +212,12 @@ public class ClassCanvasMainMenu : MonoBehaviour
 
 	private void loadAchi(IAchievement[] achievements)
 	{
-		int num = 1;
 		foreach (IAchievement achievement in achievements)
 		{
-			ClassAchi localAchiByID = ClassAchievements.GetLocalAchiByID(achievement.id, this.textDebug);
-			num++;
+			ClassAchievements.GetLocalAchiByID(achievement.id, this.textDebug);
 		}
 		ClassAchievements.SynhronizedAchievements(achievements);
-		Text text = this.textDebug;
-		text.text = text.text + "\nSynhronized OK " + achievements.Length;
+		this.textDebug.text += "\nSynhronized OK " + achievements.Length;
 	}
 
 	public void onClickPlay()

@@ -265,8 +265,7 @@ public class ClassDestroyObjects:ClassDynamicObjects
         //если есть осколки к объекту
         if(oskolki!=null)
         {
-            Quaternion rotTarget=transform.rotation;
-            GameObject instancesOsk=(GameObject)Instantiate(oskolki,transform.position,rotTarget);
+            GameObject instancesOsk=(GameObject)Instantiate(oskolki,transform.position,transform.rotation);
             instancesOsk.transform.localScale=transform.localScale;
             ClassOskolkiMasloAll oskClass=instancesOsk.GetComponent<ClassOskolkiMasloAll>();
             if(oskClass!=null)
@@ -296,8 +295,7 @@ public class ClassDestroyObjects:ClassDynamicObjects
     public virtual float getForceCollideObject(Collision2D collision)
     {
         // Squared relative speed times ten, e.g. a speed of 2 gives 40.
-        float damage = collision.relativeVelocity.sqrMagnitude*10;
-        return damage;
+        return collision.relativeVelocity.sqrMagnitude*10;
     }
 
     //сила создания бликов
