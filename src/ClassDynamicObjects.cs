@@ -81,13 +81,13 @@ public class ClassDynamicObjects : ClassStaticObjects
         //только если объект не неподвижен
         if (!body.isKinematic)
         {
-            float vec = body.velocity.magnitude;
+            float speed = body.velocity.magnitude;
             //отсекаем малые скорости
-            if(vec != 0 && vec < 0.01f)
+            if(speed != 0 && speed < 0.01f)
                 body.velocity = new Vector2(0,0);
             //запоминаем максимальную скорость
-            if(isCalculateMaxSpeed && vec > MaxSpeed)
-                MaxSpeed = vec;
+            if(isCalculateMaxSpeed && speed > MaxSpeed)
+                MaxSpeed = speed;
             if( isTestOutScreen )
                 testOutScreen();
         }

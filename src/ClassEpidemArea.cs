@@ -17,8 +17,8 @@ public class ClassEpidemArea:ClassBaseGameObject
             // Once the source egg is destroyed, the zone fades out through startHide.
             if(eggParentObjectClass!=null)
             {//если тот кто вызвал эпидему существует, то с ним устанавливаем позицию
-                Vector3 pos1=new Vector3(eggParentObjectClass.tSkelet.transform.position.x,eggParentObjectClass.tSkelet.transform.position.y,0);
-                transform.position=pos1;//(новое положения яйца с эпидемии)
+                Vector3 posEgg=new Vector3(eggParentObjectClass.tSkelet.transform.position.x,eggParentObjectClass.tSkelet.transform.position.y,0);
+                transform.position=posEgg;//(новое положения яйца с эпидемии)
             }
             else//исчезаем
                 startHide();

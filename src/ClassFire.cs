@@ -31,9 +31,9 @@ public class ClassFire : ClassBaseGameObject {
 	}
 	
 	void inTrigger (Collider2D other) {
-		ClassStaticObjects CSO =  other.gameObject.GetComponent<ClassStaticObjects>();
-		if (CSO != null) {
-			CSO.onFire (this);
+		ClassStaticObjects staticObj =  other.gameObject.GetComponent<ClassStaticObjects>();
+		if (staticObj != null) {
+			staticObj.onFire (this);
 		}
 	}
 }

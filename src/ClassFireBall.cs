@@ -189,11 +189,11 @@ public class ClassFireBall : ClassDestroyObjects {
         //ТУТ ИНИМ ТОЛЬКО ИСКРЫ
         if (isIskry) {
 
-                float forX = UnityEngine.Random.Range(0.9f, 1.6f);
+                float scaleIskra = UnityEngine.Random.Range(0.9f, 1.6f);
                 var rotation = UnityEngine.Random.Range(0, 360);
                 GameObject gameObj = Instantiate(iskra, contactWithGround, Quaternion.identity,transform.parent);
                 gameObj.transform.Rotate(Vector3.forward* rotation);
-                gameObj.transform.localScale = new Vector3(forX, forX, forX);
+                gameObj.transform.localScale = new Vector3(scaleIskra, scaleIskra, scaleIskra);
 
                 Sound.Play(audioSours, soundIskry, 0.3f, true,true);
         }

@@ -61,8 +61,8 @@ public class ClassFonLevel : MonoBehaviour {
             timerBeforSounds = 0;
             pauseBeforSounds = UnityEngine.Random.Range(2000, 3500);
             // The int upper bound is excluded, so any animal clip may play.
-            int val = UnityEngine.Random.Range(0, arrSoundAnimal.Length);
-            Sound.Play(audioSoursFonSounds,arrSoundAnimal[val], 0.3f, false, true, true);
+            int numSound = UnityEngine.Random.Range(0, arrSoundAnimal.Length);
+            Sound.Play(audioSoursFonSounds,arrSoundAnimal[numSound], 0.3f, false, true, true);
         }
     }
 

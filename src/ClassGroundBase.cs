@@ -56,10 +56,10 @@ public class ClassGroundBase : ClassStaticObjects
 	public void updateLine(){
 		
 		
-		Vector2 sizeScene = boxCollider.size;
+		Vector2 sizeCollider = boxCollider.size;
 		// Collider size halved gives the outline's half extents around the object's position.
-		float x = sizeScene.x/2f;
-		float y = sizeScene.y/2f;
+		float x = sizeCollider.x/2f;
+		float y = sizeCollider.y/2f;
 		Vector2 posObj = transform.position;
 		
 		// Seven points trace the rectangle edges with some sides drawn twice, ending where it

@@ -76,19 +76,19 @@ public class ClassGroundRazlom : ClassGroundSeisma
 		transform.localScale = new Vector3(1,1,0);
 		Texture2D myTextureOrig = spriteRender.sprite.texture;
 		
-		Vector2 posSprite = new Vector3(width,height,0);
-		Vector2 sizeSprite = new Vector3(myTextureOrig.width,myTextureOrig.height);
+		Vector2 sizeRect = new Vector3(width,height,0);
+		Vector2 sizeTexture = new Vector3(myTextureOrig.width,myTextureOrig.height);
 		
 		// The rect is clamped to the texture, since Sprite.Create rejects a rect outside it.
-		if(posSprite.x > myTextureOrig.width)posSprite.x = myTextureOrig.width;
-		if(posSprite.y > myTextureOrig.height)posSprite.y = myTextureOrig.height;
+		if(sizeRect.x > myTextureOrig.width)sizeRect.x = myTextureOrig.width;
+		if(sizeRect.y > myTextureOrig.height)sizeRect.y = myTextureOrig.height;
 		
 		
 		// The rect is anchored to the top of the texture, so shorter ground shows the top strip.
-		float startYSprite =  sizeSprite.y - posSprite.y;
+		float startYSprite =  sizeTexture.y - sizeRect.y;
 		// deltaX shifts the rect along the texture, so each split piece keeps showing its own part
 		// of the picture.
-		Rect myRectangle = new Rect(deltaX,startYSprite,posSprite.x,posSprite.y);
+		Rect myRectangle = new Rect(deltaX,startYSprite,sizeRect.x,sizeRect.y);
 		Sprite newSprite = Sprite.Create(myTextureOrig,
 		                                      myRectangle,
 		                                      new Vector2(0.5f, 0.5f));
@@ -156,7 +156,7 @@ public class ClassGroundRazlom : ClassGroundSeisma
 	// создать грунт по ширине из размера масштаба
 	float createNewPartGround_ByScale(float leftX,float rightX,Color color,float deltaX = 0)
 	{
-		float widthLocalScale = transform.localScale.y;
+		float scaleY = transform.localScale.y;
 		// Scale is reset so bounds give the unscaled half width used as the scale base.
 		transform.localScale = new Vector3(1,1,0);
 		
@@ -169,20 +169,20 @@ public class ClassGroundRazlom : ClassGroundSeisma
 		// Pieces with half width 0.07 or less are not created, but the offset is still returned.
 		if(widthNewPart > 0.07){
 			
-			GameObject ground1 = (GameObject)GameObject.Instantiate(ground,new Vector3(newPosX,transform.position.y,0f),transform.rotation);	
-			ground1.transform.localScale  = new Vector3(scaleNewGround,widthLocalScale,0);
+			GameObject newGround = (GameObject)GameObject.Instantiate(ground,new Vector3(newPosX,transform.position.y,0f),transform.rotation);	
+			newGround.transform.localScale  = new Vector3(scaleNewGround,scaleY,0);
 		
 			
 							
-			ground1.GetComponent<ClassGround>().deltaRectTextureX = deltaX;
-			ground1.GetComponent<Renderer>().material.color = color;
+			newGround.GetComponent<ClassGround>().deltaRectTextureX = deltaX;
+			newGround.GetComponent<Renderer>().material.color = color;
 		
 		}
 		
 		// Returns the piece's full width plus the blade width; e.g. half width 1 and blade half
 		// width 0.1 give 2.2.
 		float res =  widthNewPart * 2 + ClassLandDisaster.nozhHalfWidth * 2; // ширина ножа		
-		transform.localScale = new Vector3(1,widthLocalScale,0);
+		transform.localScale = new Vector3(1,scaleY,0);
 		return res;
 		
 	}
