@@ -119,8 +119,8 @@ public class ClassGroundRazlom : ClassGroundSeisma
 		}
 	}
 
-	float refForNewGround2;
-	float refForNewGround1;
+	float nozhLeftX;
+	float nozhRightX;
 	
 	// запуск разлома: запуск эффекта колыбели и уМ. разлома
 	public void createRazlom()
@@ -135,8 +135,8 @@ public class ClassGroundRazlom : ClassGroundSeisma
 			GameObject nozh = ClassLandDisaster.cloneNozh;
 			// The left piece ends at the blade's left edge and the right piece starts at its right
 			// edge, so the blade width is cut out.
-			refForNewGround2 = nozh.transform.position.x - ClassLandDisaster.nozhHalfWidth;			
-			refForNewGround1 = nozh.transform.position.x + ClassLandDisaster.nozhHalfWidth;
+			nozhLeftX = nozh.transform.position.x - ClassLandDisaster.nozhHalfWidth;			
+			nozhRightX = nozh.transform.position.x + ClassLandDisaster.nozhHalfWidth;
 		}
 	}
 	
@@ -148,8 +148,8 @@ public class ClassGroundRazlom : ClassGroundSeisma
         Debug.Log("ClassGroundRazlom nozh='" + nozh + "'");
 		// The left piece's width plus the blade width becomes the texture offset of the right
 		// piece.
-		float deltaXnew = createNewPartGround_ByScale(transform.position.x - groundHalfWidth, refForNewGround2, render.material.color,deltaRectTextureX);
-		createNewPartGround_ByScale(refForNewGround1,transform.position.x + groundHalfWidth, render.material.color ,deltaXnew + deltaRectTextureX);
+		float deltaXnew = createNewPartGround_ByScale(transform.position.x - groundHalfWidth, nozhLeftX, render.material.color,deltaRectTextureX);
+		createNewPartGround_ByScale(nozhRightX,transform.position.x + groundHalfWidth, render.material.color ,deltaXnew + deltaRectTextureX);
 		
 	}
 
