@@ -326,7 +326,7 @@ public class ClassEggAnimation: ClassDestroyObjects {
 		for(int i = 0; i < ac.animationClips.Length; i++)
 		{
 			if(ac.animationClips[i].name == nameAnim) {
-				len = ac.animationClips[i].length * 1f;
+				len = ac.animationClips[i].length;
 			}
 		}
 		return len;

@@ -140,8 +140,7 @@ public class ClassFireBall : ClassDestroyObjects {
             }
             yield return new WaitForFixedUpdate();
         }
-        Vector3 localScale = transform.localScale;
-        float scale = localScale.x;
+        float scale = transform.localScale.x;
         while (transform.localScale.x < 1.3f) {
             if (isStartCancel) {
                 break;
@@ -272,14 +271,14 @@ public class ClassFireBall : ClassDestroyObjects {
             ArrayList arrPointForDraw = ClassMath.getArrPointsOnSegment(lastPos, transform.position, 20);
 
             foreach (var item in arrPointForDraw) {
-                GameObject gameObj = Instantiate(prefabTrass, (Vector3)item, Quaternion.identity,transform.parent);
+                Instantiate(prefabTrass, (Vector3)item, Quaternion.identity,transform.parent);
 
             }
             lastPos = transform.position;
         }
         else {
 
-            GameObject gameObj = Instantiate(prefabTrass, transform.position, Quaternion.identity,transform.parent);
+            Instantiate(prefabTrass, transform.position, Quaternion.identity,transform.parent);
 
         }
     }
@@ -352,8 +351,7 @@ public class ClassFireBall : ClassDestroyObjects {
     }
     IEnumerator cancel() {
 
-        Vector3 localScale = transform.localScale;
-        float scale = localScale.x;
+        float scale = transform.localScale.x;
         // Shrinks by 0.03 a step. From 1 that is about 34 steps, then the scale is set to exactly
         // zero.
         while (transform.localScale.x > 0) {
