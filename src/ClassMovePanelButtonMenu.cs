@@ -11,10 +11,10 @@ public class ClassMovePanelButtonMenu : ClassBasePartStory {
     }
 
     public override Vector3 getPointOutOfScreen() {
-        float val = GetComponent<RectTransform>().rect.size.y / 100;
+        float height = GetComponent<RectTransform>().rect.size.y / 100;
         // Places the panel two of its own heights below the bottom edge, taking 100 pixels per
         // unit, so it is fully off screen.
-        float y = -worldScreenSize.y - val* 2;
+        float y = -worldScreenSize.y - height* 2;
         return new Vector3(transform.position.x, y, transform.position.z);
     }
 }

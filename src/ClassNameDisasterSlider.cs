@@ -58,21 +58,21 @@ public class ClassNameDisasterSlider : MonoBehaviour {
 
         // Half the caption width, made negative and divided by 100 to get world units, gives the
         // caption's left edge around x = 0; a width of 400 gives -2.
-        float possib = (-1f * textDisaster.preferredWidth / 2f) / 100f;
-        float okk = ClassIconController.RightXIcons;
+        float leftEdgeX = (-1f * textDisaster.preferredWidth / 2f) / 100f;
+        float rightXIcons = ClassIconController.RightXIcons;
 
         // When that left edge lies left of the icons' right edge, both texts move right by the
         // gap; with an edge of -2 and icons ending at -1.5 they shift by 0.5.
-        if (possib < okk)
+        if (leftEdgeX < rightXIcons)
         {
-            float ww = okk - possib;
-            Vector3 pp = startPosText1;
-            pp.x += ww;
-            textDisaster.GetComponent<Transform>().position = pp;
+            float shift = rightXIcons - leftEdgeX;
+            Vector3 posText1 = startPosText1;
+            posText1.x += shift;
+            textDisaster.GetComponent<Transform>().position = posText1;
 
-            Vector3 pp1 = startPosText2;
-            pp1.x += ww;
-            textFon.GetComponent<Transform>().position = pp1;
+            Vector3 posText2 = startPosText2;
+            posText2.x += shift;
+            textFon.GetComponent<Transform>().position = posText2;
         }
     }
 

@@ -33,17 +33,17 @@ public class ClassNameMenu:ClassBasePartStory
 	{
 		// Height of the rect divided by 100, used as a world-unit size; 1.2 of it past the top
 		// edge puts the menu fully out of view.
-		float _H = GetComponent<RectTransform>().rect.size.y/100f;
-		float _y = worldScreenSize.y + _H*1.2f;
-		return new Vector3(transform.position.x,_y,transform.position.z);
+		float height = GetComponent<RectTransform>().rect.size.y/100f;
+		float y = worldScreenSize.y + height*1.2f;
+		return new Vector3(transform.position.x,y,transform.position.z);
 	}
 	private void startSound()
 	{
 		Sound.Play(audioSours,soundMeteorBoom,.5f,false,false,true);
 
 		// Both branches play the same music; only the stored 0/1 value flips on each menu start.
-		int PrefsMNumMusMenu = PlayerPrefs.GetInt("MNumMusMenu");
-		if(PrefsMNumMusMenu==0)
+		int numMusMenu = PlayerPrefs.GetInt("MNumMusMenu");
+		if(numMusMenu==0)
 		{
 			  PlayMusic();
 			PlayerPrefs.SetInt("MNumMusMenu",1);
