@@ -24,7 +24,6 @@ public class ClassMaslo:ClassDestroyObjects {
         BoxCollider2D col=GetComponent<BoxCollider2D>();
         //огонь ставим на верхнюю грань коллизии масла
         float posY;
-        float posX=transform.position.x;
         Vector3 posFire;
         if(isFireStateInStartPos==false)
         {

@@ -16,8 +16,7 @@ public class ClassMath : MonoBehaviour {
 
         // A step of zero or less never ends this loop.
         for (float timer = 0; timer < dist; timer += step) {
-            Vector3 pos = getPointOnSegment(start, end, timer) / 100;
-            arrayList.Add(pos);
+            arrayList.Add(getPointOnSegment(start, end, timer) / 100);
         }
 
         return arrayList;

@@ -18,8 +18,8 @@ public class ClassNameMenu:ClassBasePartStory
 		public override void Start()
 		{
 			base.Start();
-			audioSours = gameObject.AddComponent<AudioSource>() as AudioSource;
-			audioSoursMus = gameObject.AddComponent<AudioSource>() as AudioSource;
+			audioSours = gameObject.AddComponent<AudioSource>();
+			audioSoursMus = gameObject.AddComponent<AudioSource>();
 			startPos = transform.position;
 			Sound.Play(audioSours,soundMeteorStart,.5f,false,false,true);
 			easeType = iTween.EaseType.easeOutBounce;
