@@ -24,9 +24,9 @@ public class ClassHintText : MonoBehaviour {
     }
 
     private void iconSelected(object sender) {
-        StartCoroutine(waitABit2());
+        StartCoroutine(waitABitAndDestroy());
     }
-    IEnumerator waitABit2() {
+    IEnumerator waitABitAndDestroy() {
         for (int t = 0; t < 2; t++) {
             yield return new WaitForFixedUpdate();
         }

@@ -172,16 +172,16 @@ public class ClassIconLevel: ClassBaseGameObject {
 	}
 	
 	public static void CancelCurrent () {
-		foreach (ClassIconLevel CIL in ArrIcons) {
-			CIL.setUncurrent ();
+		foreach (ClassIconLevel icon in ArrIcons) {
+			icon.setUncurrent ();
 		}
 	}
 
 	public static float GetCurrentPositionY () {
 		
-		foreach (ClassIconLevel CIL in ArrIcons) {
-			if (CIL.isCurrent) {
-				return CIL.transform.position.y;
+		foreach (ClassIconLevel icon in ArrIcons) {
+			if (icon.isCurrent) {
+				return icon.transform.position.y;
 			}
 			
 		}

@@ -168,8 +168,8 @@ private void buyWardrobe()
 
 		void CancelActiveGalka()
 		{
-				foreach (ClassIconSliderWardrobe classIconSliderWardrobe in ArrIconSliderWardrobe) {
-						classIconSliderWardrobe.galka.SetActive(false);
+				foreach (ClassIconSliderWardrobe icon in ArrIconSliderWardrobe) {
+						icon.galka.SetActive(false);
 				}
 		}
 

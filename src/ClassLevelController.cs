@@ -144,36 +144,36 @@ public float k_DopStandartSize = 1F;
 		{
 		 	if(LevelController != null)
 			 {
-			 	float v = 0.3F;
+			 	float volume = 0.3F;
 				string musName = "musGame";
 				if(NumLevel < 29)
 				{
-					v = 0.3F;
+					volume = 0.3F;
 					musName = "musGame";
 				}
 			 				if(NumLevel >= 29)
 				{
-					v = 0.6F;
+					volume = 0.6F;
 					musName = "musGame2";
 				}
 				if(NumLevel >= 50)
 				{
-					v = 0.6F;
+					volume = 0.6F;
 					musName = "musGame3";
 				}
 				if(NumLevel >= 94)
 				{
-					v = 0.61F;
+					volume = 0.61F;
 					musName = "musGame4";
 				}
 				if(NumLevel >= 119)
 				{
-					v = 0.61F;
+					volume = 0.61F;
 					musName = "musGame";
 				}
 				
 			 	LevelController.musGame  = Resources.Load("Sounds/Level/Фон/" + musName) as AudioClip; 
-		 		ClassMusic.PlayMusic(LevelController.musGame, v);
+		 		ClassMusic.PlayMusic(LevelController.musGame, volume);
 			 }
 		}
 		

@@ -15,8 +15,8 @@ public class ClassMath : MonoBehaviour {
         float dist = Vector2.Distance(start, end);
 
         // A step of zero or less never ends this loop.
-        for (float timer = 0; timer < dist; timer += step) {
-            arrayList.Add(getPointOnSegment(start, end, timer) / 100);
+        for (float distAlong = 0; distAlong < dist; distAlong += step) {
+            arrayList.Add(getPointOnSegment(start, end, distAlong) / 100);
         }
 
         return arrayList;
