@@ -27,9 +27,9 @@ public class ClassOskolkiMasloAll : MonoBehaviour
 										if(!isStartImpuls)
 										{
 											isStartImpuls = true;
-											audioSours = gameObject.AddComponent<AudioSource>() as AudioSource;
+											audioSours = gameObject.AddComponent<AudioSource>();
 											if(soundMaslo!=null)  Sound.Play(audioSours,soundMaslo,.5f,false,false,true);
-											Vector2[] _vec3InpArr = getArrPointsToImpuls(); 
+											Vector2[] _arrImpuls = getArrPointsToImpuls(); 
 											Vector2 _vec = Vector2.zero;
 											int _i=0;
 											foreach(Transform T in transform) 
@@ -37,7 +37,7 @@ public class ClassOskolkiMasloAll : MonoBehaviour
 												// One direction per child, in child order; the array
 												// length equals childCount as taken at the first
 												// Update.
-												_vec = _vec3InpArr[_i]; 
+												_vec = _arrImpuls[_i]; 
 												T.gameObject.GetComponent<SpriteRenderer>().material.color=matColor;
 												Rigidbody2D _rb2D = T.gameObject.GetComponent<Rigidbody2D>();
 												_rb2D.WakeUp();
@@ -63,30 +63,30 @@ public class ClassOskolkiMasloAll : MonoBehaviour
 									/// </summary>
 									Vector2[] getArrPointsToImpuls()
 									{
-										int _P = transform.childCount;
-										Vector2[] arr = new Vector2[_P];
+										int _countChild = transform.childCount;
+										Vector2[] arr = new Vector2[_countChild];
 										float angl = Mathf.PI * 2;
-										int N =_P*2;
+										int N =_countChild*2;
 										int _i=0;
 										float _x,_y;
 										float kMove = 3.2f;
 										int _idelt=0;
-										int _n=5;
+										int _radius=5;
 										// The second half of the range comes first, then the first
 										// quarter, filling exactly N/4 + N/4 = childCount slots
 										// when childCount is even.
 										_i = N/4;
 										for(; _i<N/2; _i++)
 										{
-											_x = _n*Mathf.Cos((angl*_i)/N+kMove);
-											_y = (-_n*Mathf.Sin((angl*_i)/N+kMove));
+											_x = _radius*Mathf.Cos((angl*_i)/N+kMove);
+											_y = (-_radius*Mathf.Sin((angl*_i)/N+kMove));
 											arr[_idelt++] = new Vector2(_x,_y);
 										}
 										_i = 0;
 										for(; _i<N/4; _i++)
 										{
-											_x = _n*Mathf.Cos((angl*_i)/N+kMove);
-											_y = (-_n*Mathf.Sin((angl*_i)/N+kMove));
+											_x = _radius*Mathf.Cos((angl*_i)/N+kMove);
+											_y = (-_radius*Mathf.Sin((angl*_i)/N+kMove));
 											arr[_idelt++] = new Vector2(_x,_y);
 										}
 											return arr;

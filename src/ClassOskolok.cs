@@ -14,7 +14,7 @@
 									/// Shared across all shards so that successive shards get their
 									/// push left, up, right, left and so on.
 									/// </summary>
-									static int U=0;
+									static int NextPushDir=0;
 									public override void Start () 
 									{
 										base.Start();
@@ -33,9 +33,9 @@
 											if(Random.Range(1,10)>5)  angular = -angular;
 											body.AddTorque(angular,ForceMode2D.Force);
 											Vector3 _vec = Vector3.left;
-											if(U==1)  _vec = Vector3.up;
-											if(U==2)  _vec = Vector3.right;
-											if((U+=1)>2)  U=0;
+											if(NextPushDir==1)  _vec = Vector3.up;
+											if(NextPushDir==2)  _vec = Vector3.right;
+											if((NextPushDir+=1)>2)  NextPushDir=0;
 											_vec*=Random.Range(minZnach,maxZnach);
 											body.AddForce(_vec*body.mass,ForceMode2D.Impulse);
 											// Scales the frame count, for example 70 * 0.5 rounds
@@ -57,17 +57,17 @@
 									
 										IEnumerator Fade ()
 										{
-											float timeStart = 1f;
+											float alpha = 1f;
 											// Alpha drops by fadeOut every 0.05 s. With 0.05 the
 											// loop runs about 21 times, so the fade takes about a
 											// second.
-											while(timeStart>=-fadeOut)
+											while(alpha>=-fadeOut)
 											{
 												Color col = render.material.color;
-												col.a = timeStart;
+												col.a = alpha;
 												render.material.color = col;
 												yield return new WaitForSeconds(.05f);
-												timeStart-=fadeOut;
+												alpha-=fadeOut;
 											}
 											StopCoroutine("Fade");
 											Destroy(gameObject);
