@@ -17,9 +17,9 @@ public class ClassPartEgg : ClassBaseAnimation
 				stopAnimate();
 				ArrPartEgg.Add(this);
 				// Waits one physics step before choosing the frame.
-				StartCoroutine( setAllDynamicSleep() );
+				StartCoroutine( waitAndSetNeedFrame() );
 			}
-					IEnumerator setAllDynamicSleep ()
+					IEnumerator waitAndSetNeedFrame ()
 					{
 						yield return new WaitForFixedUpdate();
 						setNeedFrame();
@@ -38,10 +38,10 @@ public class ClassPartEgg : ClassBaseAnimation
 			void setNeedFrame()
 			{
 				// A costume chosen in the main menu overrides the saved one.
-				string _s = PlayerPrefs.GetString(ClassIconSliderWardrobe.NAME_WARDROBE, ClassIconSliderWardrobe.DEFAULT);
+				string nameWardrobe = PlayerPrefs.GetString(ClassIconSliderWardrobe.NAME_WARDROBE, ClassIconSliderWardrobe.DEFAULT);
 				if(ClassCanvasMainMenu.MainMenu!=null && ClassCanvasMainMenu.MainMenu.NAME_WARDROBE_IN_MENU!=string.Empty)
 				{
-					_s = ClassCanvasMainMenu.MainMenu.NAME_WARDROBE_IN_MENU;
+					nameWardrobe = ClassCanvasMainMenu.MainMenu.NAME_WARDROBE_IN_MENU;
 				}
 				if(ClassLevelController.LevelController!=null && ClassLevelController.NumLevel>92)
 				{
@@ -49,21 +49,19 @@ public class ClassPartEgg : ClassBaseAnimation
 				}
 				// The first frame of each costume; each costume spans five frames (1, 6, 11 ...
 				// 36).
-				int rndNumFrame = 1;
-				if(_s == ClassIconSliderWardrobe.FASHION)  rndNumFrame = 1;
-				if(_s == ClassIconSliderWardrobe.KING)  rndNumFrame = 6;
-				if(_s == ClassIconSliderWardrobe.NINJAS)  rndNumFrame = 11;
-				if(_s == ClassIconSliderWardrobe.PIRATES)  rndNumFrame = 16;
-				if(_s == ClassIconSliderWardrobe.VIKINGS)  rndNumFrame = 21;
-				if(_s == ClassIconSliderWardrobe.CHRISMAS)  rndNumFrame = 31;
-				if(_s == ClassIconSliderWardrobe.WINTER)  rndNumFrame = 36;
-				if(_s == ClassIconSliderWardrobe.DEFAULT)  rndNumFrame = 26;
+				int numFirstFrame = 1;
+				if(nameWardrobe == ClassIconSliderWardrobe.FASHION)  numFirstFrame = 1;
+				if(nameWardrobe == ClassIconSliderWardrobe.KING)  numFirstFrame = 6;
+				if(nameWardrobe == ClassIconSliderWardrobe.NINJAS)  numFirstFrame = 11;
+				if(nameWardrobe == ClassIconSliderWardrobe.PIRATES)  numFirstFrame = 16;
+				if(nameWardrobe == ClassIconSliderWardrobe.VIKINGS)  numFirstFrame = 21;
+				if(nameWardrobe == ClassIconSliderWardrobe.CHRISMAS)  numFirstFrame = 31;
+				if(nameWardrobe == ClassIconSliderWardrobe.WINTER)  numFirstFrame = 36;
+				if(nameWardrobe == ClassIconSliderWardrobe.DEFAULT)  numFirstFrame = 26;
 				// The parent must carry ClassEggAnimation; its id picks the frame within the
 				// costume block. Example: KING with id 3 gives frame 8.
-				GameObject gObj = transform.parent.transform.gameObject;
-					ClassEggAnimation script = gObj.GetComponent<ClassEggAnimation>();
-				int _numFrame = rndNumFrame + script.numID_ForWardRobe - 1;
-				gotoAndStopNumFrame(_numFrame);
+					ClassEggAnimation eggAnimation = transform.parent.transform.gameObject.GetComponent<ClassEggAnimation>();
+				gotoAndStopNumFrame(numFirstFrame + eggAnimation.numID_ForWardRobe - 1);
 			}
 			void OnDestroy()
 			{
