@@ -14,7 +14,6 @@ public class ClassPartStory3 : ClassBasePartStory
         // screen edge and eases in with easeOutQuad.
         float widthSprite = GetComponent<RectTransform>().rect.size.x / 100f;
         float xx = worldScreenSize.x + (widthSprite * 1.2f);
-        Vector3 vvv = new Vector3(xx, transform.position.y, transform.position.z);
-        return vvv;
+        return new Vector3(xx, transform.position.y, transform.position.z);
     }
 }

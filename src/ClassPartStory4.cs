@@ -61,14 +61,14 @@ public class ClassPartStory4 : ClassBasePartStory
 
     IEnumerator setAlphaFrom0To1()
     {
-        float ii = 0;
+        float alpha = 0;
         // Alpha rises by 0.007 every 0.01 seconds or more, about 143 steps, so the fade takes at
         // least about 1.4 seconds.
-        while (ii <= 1)
+        while (alpha <= 1)
         {
-            cr.SetAlpha(ii);
+            cr.SetAlpha(alpha);
             yield return new WaitForSeconds(0.01f);
-            ii = ii + 0.007f;
+            alpha = alpha + 0.007f;
 
         }
     }

@@ -21,8 +21,7 @@ public class ClassPartStoryButton : ClassBasePartStory
     {
         selfHeight = GetComponent<RectTransform>().rect.size.y / 100f;
         float yy = worldScreenSize.y + (selfHeight * 1.2f);
-        Vector3 vvv = new Vector3(transform.position.x, yy, transform.position.z);
-        return vvv;
+        return new Vector3(transform.position.x, yy, transform.position.z);
     }
 
     public override void stopedInHome()
