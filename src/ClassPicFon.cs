@@ -64,25 +64,25 @@ public class ClassPicFon : MonoBehaviour {
     {
         PicFon.startFlash();
     }
-    private int n = 0;
+    private int stepFlash = 0;
     public void startFlash()
     {
-        n = 0;
+        stepFlash = 0;
         Invoke("actionFlash", 0.01f);
     }
 
     private void actionFlash()
     {
         float yarkost = 1f;
-        n++;
+        stepFlash++;
         // Even steps brighten to 1.6, odd steps return to 1; the flash has 19 steps 0.02 to 0.06
         // seconds apart, then resets to normal.
-        if (n % 2 == 0)
+        if (stepFlash % 2 == 0)
         {
             yarkost = 1.6f;
         }
 
-        if (n < 20)
+        if (stepFlash < 20)
         {
             createFonColor(yarkost, yarkost, yarkost);
             Invoke("actionFlash", Random.Range(0.02f, 0.06f));

@@ -36,12 +36,12 @@ public class ClassPlayFreeInLevel : ClassBaseAnimation
         }
 
 
-        foreach (ClassBaseIconDisaster go in ClassBaseIconDisaster.ArrIconDisasterObjClass)
+        foreach (ClassBaseIconDisaster icon in ClassBaseIconDisaster.ArrIconDisasterObjClass)
         {
             // Icons are moved off screen and their positions stored in tempPos; stopAfterClose
             // puts them back.
-            go.tempPos = go.transform.position;
-            go.transform.position = new Vector2(Screen.width, Screen.height);
+            icon.tempPos = icon.transform.position;
+            icon.transform.position = new Vector2(Screen.width, Screen.height);
         }
 
         anim.Play("animFreeInLevel");
@@ -79,9 +79,9 @@ public class ClassPlayFreeInLevel : ClassBaseAnimation
             go.SetActive(true);
         }
 
-        foreach (ClassBaseIconDisaster go in ClassBaseIconDisaster.ArrIconDisasterObjClass)
+        foreach (ClassBaseIconDisaster icon in ClassBaseIconDisaster.ArrIconDisasterObjClass)
         {
-            go.transform.position = go.tempPos;
+            icon.transform.position = icon.tempPos;
         }
 
         gameObject.SetActive(false);

@@ -8,10 +8,10 @@ public class ClassShowNumLevel : MonoBehaviour
 
     void Start()
     {
-        string nn = ClassLevelController.NumLevel.ToString();
+        string numLevel = ClassLevelController.NumLevel.ToString();
         // Both the main text and the black text show the same "L-" label.
-        textLevel.text = "L-" + nn;
-        textLevelBlack.text = "L-" + nn;
+        textLevel.text = "L-" + numLevel;
+        textLevelBlack.text = "L-" + numLevel;
     }
 
     // Update is called once per frame
