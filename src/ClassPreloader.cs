@@ -200,9 +200,9 @@ public class ClassPreloader : MonoBehaviour
 			if(!ClassLevelMenu.m_Instance.isWasUnityAd)
 			{
 				if(consol!=null) consol.text+="\n- Если не была юнитивская реклама на уровне FullCounterAdMobeAfterLevel="+FullCounterAdMobeAfterLevel;
-				int _cc = 3;
-				if(numLevel>=8)  _cc = 2;
-				if(CounterInterLevelHappen>=_cc)
+				int _needCount = 3;
+				if(numLevel>=8)  _needCount = 2;
+				if(CounterInterLevelHappen>=_needCount)
 				{
 					if(consol!=null) consol.text+="\n- Если пора показывать рекламу";
 					// Resets before showing so the count starts again for the next ad.
@@ -267,9 +267,9 @@ public class ClassPreloader : MonoBehaviour
 			if(!ClassLevelMenu.m_Instance.isWasUnityAd)
 			{
 				if(consol!=null) consol.text+="\n- 2! Если не была юнитивская реклама на уровне ";
-				int _cc = 3;
-				if(numLevel>=8)  _cc = 2;
-				if(CounterInterLevelHappen>=_cc)
+				int _needCount = 3;
+				if(numLevel>=8)  _needCount = 2;
+				if(CounterInterLevelHappen>=_needCount)
 				{
 					if(consol!=null) consol.text+="\n- 2! Если пора показывать рекламу";
 					if(FullCounterAdMobeAfterLevel>0)
