@@ -93,10 +93,10 @@ public class ClassSliderCompleteLevel : ClassSliderPause
             isStartPlayButton = true;
         }
 
-        waitPlayAnimEggcellent();
+        playAnimEggcellent();
     }
 
-    void waitPlayAnimEggcellent()
+    void playAnimEggcellent()
     {
         eggxellent.GetComponent<ClassEggcellent>().playAnimate();
     }
