@@ -17,8 +17,8 @@ public class ClassSliderSettings : ClassBaseMenuSlider
     bool isClick_3;
     bool isClick_4;
 
-    int n;
-    int r;
+    int countClickClear;
+    int countClickDebug;
 
     public override void Start()
     {
@@ -52,11 +52,11 @@ public class ClassSliderSettings : ClassBaseMenuSlider
         isClick_3 = true;
         testClick();
 
-        if (++r == 10)
+        if (++countClickDebug == 10)
         {
             ClassFlags.IsShowDebug = !ClassFlags.IsShowDebug;
             PlayerPrefs.SetInt(SHOW_DEBUG, ClassFlags.IsShowDebug ? 1 : 0);
-            r = 0;
+            countClickDebug = 0;
             clickClose();
         }
     }
@@ -65,10 +65,10 @@ public class ClassSliderSettings : ClassBaseMenuSlider
         isClick_4 = true;
         testClick();
 
-        if (++n == 10)
+        if (++countClickClear == 10)
         {
             butClear.gameObject.SetActive(!butClear.IsActive());
-            n = 0;
+            countClickClear = 0;
         }
     }
 

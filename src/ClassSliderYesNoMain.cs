@@ -10,8 +10,8 @@ public class ClassSliderYesNoMain : MonoBehaviour
         // Only one dialog exists at a time; calling again changes the text of the open one.
         if (SliderYesNoMain == null)
         {
-            GameObject ggg = (GameObject)Instantiate(Resources.Load("sliderYesNo"));
-            SliderYesNoMain = ggg.GetComponent<ClassSliderYesNoMain>();
+            GameObject sliderYesNo = (GameObject)Instantiate(Resources.Load("sliderYesNo"));
+            SliderYesNoMain = sliderYesNo.GetComponent<ClassSliderYesNoMain>();
         }
         SliderYesNoMain.setText(text, isShowOk, isShowClose, isStartWithMove, fontSize);
         if (timeWaitToClose > 0)

@@ -14,7 +14,7 @@ public class ClassStartUnityAdsFromGame : MonoBehaviour
 
     private bool isStart = false;
     public static bool IsSkip;
-    private int n;
+    private int countUpdates;
 
     void Awake()
     {
@@ -28,7 +28,7 @@ public class ClassStartUnityAdsFromGame : MonoBehaviour
         if (!isStart)
         {
             // Always true on the first Update, so the ad is requested right away and only once.
-            if (++n > 0)
+            if (++countUpdates > 0)
             {
                 print("ClassStartUnityAdsFromGame GetMouseButton(0)==true");
                 isStart = true;

@@ -56,7 +56,7 @@ public class ClassStatistic : MonoBehaviour
 	}
  
 
-    private static void SendStatistic(string first, string second)
+    private static void SendStatistic(string nameEvent, string nameScreen)
     {
         // Platforms other than iPhone are reported as ANDROID.
         string platform = ANDROID;
@@ -66,9 +66,9 @@ public class ClassStatistic : MonoBehaviour
         }
         // The event is named after the click, with the screen as the key and the platform as its
         // value, for example CLICK_PW with LEVEL set to IOS.
-        Analytics.CustomEvent(first, new Dictionary<string, object>
+        Analytics.CustomEvent(nameEvent, new Dictionary<string, object>
         {
-            { second, platform },
+            { nameScreen, platform },
         });
     }
 }

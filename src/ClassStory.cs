@@ -28,10 +28,10 @@ public class ClassStory : MonoBehaviour
         }
     }
 
-    int n = 0;
+    int countFixedSteps = 0;
     IEnumerator waitABit()
     {
-        while (++n < 10)
+        while (++countFixedSteps < 10)
         {
             yield return new WaitForFixedUpdate();
         }
