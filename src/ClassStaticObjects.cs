@@ -38,7 +38,7 @@ public class ClassStaticObjects : ClassBaseGameObject
     {
         if(isAllowImpFromBlow)
         {
-            Vector2 posParam=(Vector2)this.transform.position;
+            Vector2 posParam=this.transform.position;
             // The impulse grows with distance from the blow centre, since the offset is not
             // normalised, e.g. mass 2 at 1 unit away gives an impulse of 10.
             float imp=5*body.mass*kForce*koefImpFromBlow;

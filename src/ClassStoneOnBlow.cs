@@ -12,22 +12,22 @@ public class ClassStoneOnBlow : ClassStone
     {
         if (isAllowImpFromBlow)
         {
-            Vector2 force = transform.position;
+            Vector2 pos = transform.position;
             float k = 5 * body.mass * kForce * koefImpFromBlow;
             // The impulse points away from the blast centre and grows with distance, mass and both
             // factors; with mass 2 and factors of 1, a stone 1 unit away gets 10.
-            vv = new Vector2((force.x - posBlow.x) * k, (force.y - posBlow.y) * k);
-            StartCoroutine(startBlow(vv));
+            impBlow = new Vector2((pos.x - posBlow.x) * k, (pos.y - posBlow.y) * k);
+            StartCoroutine(startBlow(impBlow));
         }
     }
 
-    private Vector2 vv;
-    IEnumerator startBlow(Vector2 vv)
+    private Vector2 impBlow;
+    IEnumerator startBlow(Vector2 impBlow)
     {
         // The impulse is delayed three fixed steps before it is applied.
         yield return new WaitForFixedUpdate();
         yield return new WaitForFixedUpdate();
         yield return new WaitForFixedUpdate();
-        body.AddForce(vv, ForceMode2D.Impulse);
+        body.AddForce(impBlow, ForceMode2D.Impulse);
     }
 }

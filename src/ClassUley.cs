@@ -38,14 +38,14 @@ public class ClassUley : ClassBaseGameObject
 		idd = ID;
 		
 		// наполняем массив пчелами
-		foreach(Transform child1 in transform)
+		foreach(Transform child in transform)
 		{
 			// Each child is taken to be a bee with a ClassBee component; its settings are copied
 			// from the hive here.
-			arrBees.Add(child1.gameObject);
-			child1.gameObject.GetComponent<ClassBee>().otskok = otskokBee;
-			child1.gameObject.GetComponent<ClassBee>().k_Forse = k_Forse;
-			child1.gameObject.GetComponent<ClassBee>().isOskConnected = isOskConnected;
+			arrBees.Add(child.gameObject);
+			child.gameObject.GetComponent<ClassBee>().otskok = otskokBee;
+			child.gameObject.GetComponent<ClassBee>().k_Forse = k_Forse;
+			child.gameObject.GetComponent<ClassBee>().isOskConnected = isOskConnected;
 			
 		}
 		
