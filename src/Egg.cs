@@ -172,25 +172,25 @@ public class Egg : EggEpidem
 	public static void TestMouseNeast(bool isWasDown ) {
 		
 		float minDistMouse = float.MaxValue;
-		Egg getClosest = null;
+		Egg closestEgg = null;
 		
 		foreach( Egg curEgg in ArrEggsObjClass ) {
 			if (curEgg.isMouseEvent) {
 				float curDist = curEgg.distMouse;
 				if ( curDist < minDistMouse ) {
 					minDistMouse = curDist;
-					getClosest = curEgg;
+					closestEgg = curEgg;
 				}
 				
 				curEgg.isMouseEvent = false;
 			}
 		}
 
-        if (getClosest != null) {
+        if (closestEgg != null) {
 			if (isWasDown) {
-				getClosest.setMouseDownReal();
+				closestEgg.setMouseDownReal();
 			} else {
-				getClosest.setMouseUpReal();
+				closestEgg.setMouseUpReal();
 			}
         }
 
@@ -208,9 +208,7 @@ public class Egg : EggEpidem
 		// ScreenToWorldPoint keeps the camera's depth; zeroing z keeps that depth out of the
 		// distance.
 		pos.z = 0;
-		float dist = Vector3.Distance(transform.position, pos);
-
-		return dist;
+		return Vector3.Distance(transform.position, pos);
 	}
 
 
@@ -261,10 +259,10 @@ public class Egg : EggEpidem
 		// Angular velocity is in degrees per second. Slow spin is boosted: with coursVeter 1 and
 		// kVeter 1 it becomes 130*1.25 = 162.5. Spin above 230 is capped at 230*coursVeter,
 		// truncated to int. Spin between 120 and 230 is left alone.
-		float absAngulVelBee = Mathf.Abs(body.angularVelocity);
-		if( absAngulVelBee < 120) {
+		float absAngulVel = Mathf.Abs(body.angularVelocity);
+		if( absAngulVel < 120) {
 			body.angularVelocity = 130 * ClassIconController.coursVeter * kVeter * 1.25f;
-		} else if ( absAngulVelBee > 230 ) { 
+		} else if ( absAngulVel > 230 ) { 
 			body.angularVelocity = (int)(230 * ClassIconController.coursVeter);
 		}
 	}
@@ -340,8 +338,8 @@ public class Egg : EggEpidem
 		// Submerged means the water surface is more than 0.2 above the egg's centre. Each
 		// submerged step adds 1, and each step out of water takes 1 back. At the default 170 and a
 		// 0.02 s fixed step, death comes after about 3.4 s underwater.
-		bool isBarReal = waterY - tPos.y > 0.2f;
-		if ( isBarReal ) {
+		bool isUnderWater = waterY - tPos.y > 0.2f;
+		if ( isUnderWater ) {
 
 			isLockBaseAnim = true;
 			isInWater = true;
@@ -364,8 +362,8 @@ public class Egg : EggEpidem
 	IEnumerator dieInWater() {
 		int countChildren = transform.childCount;
 		
-		float h = 1;
-		while( h >= -0.02f ) 
+		float alpha = 1;
+		while( alpha >= -0.02f ) 
 		{
 			for (int i=0; i < countChildren; i++) {
 				
@@ -382,14 +380,14 @@ public class Egg : EggEpidem
                         ClassLevelController.LevelController.resetTimeWaitLose();
 
                         Color c = rend.material.color;
-                        c.a = h;
+                        c.a = alpha;
                         rend.material.color = c;
 					}
 				}
 			}
 			
 			yield return new WaitForSeconds(0.05f);
-			h -= 0.05f;
+			alpha -= 0.05f;
 		}
 
         // After the fade the egg is counted as broken and can no longer be destroyed by
@@ -422,8 +420,8 @@ public class Egg : EggEpidem
 			pauseBeeTouch = 0;
 			if (collision.gameObject.tag == "bee") {
 				
-				ClassBee classObj = collision.gameObject.GetComponent<ClassBee>();
-				if( classObj != null && classObj.curAim != null && classObj.curAim.gameObject == gameObject ) {
+				ClassBee bee = collision.gameObject.GetComponent<ClassBee>();
+				if( bee != null && bee.curAim != null && bee.curAim.gameObject == gameObject ) {
 					currentCountBeeTouch++;
 					
 					if( currentCountBeeTouch > countBeeTouch ) {
@@ -498,15 +496,15 @@ public class Egg : EggEpidem
 
 	public override void createOskoloks() {
 
-		GameObject eggSliz1 = Instantiate(eggSliz) as GameObject;
+		GameObject cloneSliz = Instantiate(eggSliz) as GameObject;
 		
-		float slizWidth = eggSliz1.GetComponent<SpriteRenderer>().bounds.extents.y;
-		float eggWidth = render.bounds.extents.y;
+		float slizHalfHeight = cloneSliz.GetComponent<SpriteRenderer>().bounds.extents.y;
+		float eggHalfHeight = render.bounds.extents.y;
 
 		// The slime is placed below the centre by two thirds of its half-height.
-		float skoko = transform.position.y - slizWidth/1.5f;
-		eggSliz1.transform.position = new Vector3 ( transform.position.x, skoko, 0);
-		eggSliz1.transform.localScale = new Vector3(1.2f,1.2f, 0);
+		float slizY = transform.position.y - slizHalfHeight/1.5f;
+		cloneSliz.transform.position = new Vector3 ( transform.position.x, slizY, 0);
+		cloneSliz.transform.localScale = new Vector3(1.2f,1.2f, 0);
 
 		ClassLevelController.LevelController.resetTimeWaitLose();
 		playSound(tresk, 0.1f);
