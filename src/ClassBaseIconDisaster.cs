@@ -182,7 +182,7 @@ public class ClassBaseIconDisaster : MonoBehaviour
 		}
 		if (prefabDisaster != null)
 		{
-			cloneDisaster = (GameObject)Instantiate(prefabDisaster, pos, Quaternion.identity);
+			cloneDisaster = Instantiate(prefabDisaster, pos, Quaternion.identity);
 		}
 	}
 

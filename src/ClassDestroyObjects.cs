@@ -121,7 +121,7 @@ public class ClassDestroyObjects:ClassDynamicObjects
         isDestroyStart=true;
         if(blow!=null)
         {//если указан взрыв, то он разрушит предмет, после взрывы с объектом
-            GameObject blowIns=(GameObject)Instantiate(blow,transform.position,Quaternion.identity);
+            GameObject blowIns=Instantiate(blow,transform.position,Quaternion.identity);
             blowIns.GetComponent<ClassBlow>().parentObj=gameObject;
             blowIns.GetComponent<ClassBlow>().kForce=kForce;
             blowIns.GetComponent<ClassBlow>().kRadius=kRadiusBlow;
@@ -265,7 +265,7 @@ public class ClassDestroyObjects:ClassDynamicObjects
         //если есть осколки к объекту
         if(oskolki!=null)
         {
-            GameObject instancesOsk=(GameObject)Instantiate(oskolki,transform.position,transform.rotation);
+            GameObject instancesOsk=Instantiate(oskolki,transform.position,transform.rotation);
             instancesOsk.transform.localScale=transform.localScale;
             ClassOskolkiMasloAll oskClass=instancesOsk.GetComponent<ClassOskolkiMasloAll>();
             if(oskClass!=null)

@@ -169,7 +169,7 @@ public class ClassGroundRazlom : ClassGroundSeisma
 		// Pieces with half width 0.07 or less are not created, but the offset is still returned.
 		if(widthNewPart > 0.07){
 			
-			GameObject newGround = (GameObject)GameObject.Instantiate(ground,new Vector3(newPosX,transform.position.y,0f),transform.rotation);	
+			GameObject newGround = GameObject.Instantiate(ground,new Vector3(newPosX,transform.position.y,0f),transform.rotation);	
 			newGround.transform.localScale  = new Vector3(scaleNewGround,scaleY,0);
 		
 			

@@ -20,7 +20,7 @@ public class ClassMaslo:ClassDestroyObjects {
         base.createOskoloks();
         // The fire goes on the top edge of the collider, at either the current or the starting
         // position. col.size is not scaled by the transform.
-        GameObject fireInst=(GameObject)Instantiate(fire,transform.position,Quaternion.identity);
+        GameObject fireInst=Instantiate(fire,transform.position,Quaternion.identity);
         BoxCollider2D col=GetComponent<BoxCollider2D>();
         //огонь ставим на верхнюю грань коллизии масла
         float posY;

@@ -496,7 +496,7 @@ public class Egg : EggEpidem
 
 	public override void createOskoloks() {
 
-		GameObject cloneSliz = Instantiate(eggSliz) as GameObject;
+		GameObject cloneSliz = Instantiate(eggSliz);
 		
 		float slizHalfHeight = cloneSliz.GetComponent<SpriteRenderer>().bounds.extents.y;
 		float eggHalfHeight = render.bounds.extents.y;

@@ -48,7 +48,7 @@ public class EggEpidem : ClassEggAnimation
 
 		// The marker is created once, and Update moves it with tSkelet until the egg starts dying.
 		if (!isEpidemAction && cloneDistanceEpidem == null) {
-			cloneDistanceEpidem = Instantiate(distanceEpidem, tSkelet.transform.position, Quaternion.identity) as GameObject;
+			cloneDistanceEpidem = Instantiate(distanceEpidem, tSkelet.transform.position, Quaternion.identity);
 			isExistsDistanceArea = true;
 		}
 	}
@@ -87,7 +87,7 @@ public class EggEpidem : ClassEggAnimation
 		// epidemic is running.
 		removeAreaDist();
 
-		cloneAreaEpidem = Instantiate(areaEpidem, transform.position, Quaternion.identity) as GameObject;
+		cloneAreaEpidem = Instantiate(areaEpidem, transform.position, Quaternion.identity);
 
 		cloneAreaEpidem.GetComponent<ClassEpidemArea>().eggParentObjectClass = this;
 
