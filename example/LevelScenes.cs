@@ -483,7 +483,7 @@ public static class LevelParts
 	private static void PauseParts(ClassSliderPause slider)
 	{
 		slider.debugConsol = Label("debugConsol", slider.gameObject);
-		slider.coins\u0421ounter = CoinsCounter(slider.gameObject, 0, 2f);
+		slider.coinsCounter = CoinsCounter(slider.gameObject, 0, 2f);
 	}
 
 	private static Button CompleteBtn(string name, ClassSliderCompleteLevel slider, string method, float x)

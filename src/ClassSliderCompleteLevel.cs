@@ -80,8 +80,8 @@ public class ClassSliderCompleteLevel : ClassSliderPause
         ClassAchievements.UpdateAchievementsAndLeaderboards();
             
         debugConsol.text += "NumLevel%5=" + ClassLevelController.NumLevel % 3;
-        if (ClassLevelController.NumLevel <= 3) coinsСounter.SetActive(false);
-        if (ClassFlags.IsKids) coinsСounter.SetActive(false);
+        if (ClassLevelController.NumLevel <= 3) coinsCounter.SetActive(false);
+        if (ClassFlags.IsKids) coinsCounter.SetActive(false);
 
         ClassPreloader.showAdMobeAfterLevel(ClassLevelController.NumLevel, debugConsol, true);
         ClassPreloader.TestIsAdInMenuLoaded(null, ClassLevelController.NumLevel);

@@ -8,7 +8,7 @@ public class ClassSliderPause : ClassBaseMenuSlider
     public static int NumLevelIfWardrobeFromGame = 0;
 
     public Text debugConsol;
-    public GameObject coinsСounter;
+    public GameObject coinsCounter;
 
     public override void Start()
     {
@@ -18,7 +18,7 @@ public class ClassSliderPause : ClassBaseMenuSlider
         ClassBaseGameObject.SetPauseResumeGameToAll(true);
 
         ClassLevelMenu.HideShowAllButtons(false);
-        coinsСounter.SetActive(false);
+        coinsCounter.SetActive(false);
 
         debugConsol.text += "\n- ClassSliderPause Start";
     }
@@ -27,7 +27,7 @@ public class ClassSliderPause : ClassBaseMenuSlider
     {
         base.clickClose();
         Sound.Play(audioSours, soundClick, 1, false, false, true);
-        coinsСounter.SetActive(false);
+        coinsCounter.SetActive(false);
         ClassLevelMenu.HideShowAllButtons(true);
     }
 
@@ -40,7 +40,7 @@ public class ClassSliderPause : ClassBaseMenuSlider
     public override void stopedInCenter()
     {
         base.stopedInCenter();
-        coinsСounter.SetActive(true);
+        coinsCounter.SetActive(true);
     }
 
     public void clickSelector()
