@@ -108,11 +108,9 @@ public class ClassPreloader : MonoBehaviour
 	
 	void loadAchi(IAchievement[] achievements)
 	{
-												int n=1;
 												foreach(IAchievement ach in achievements)
 												{
-																ClassAchi ach1 = ClassAchievements.GetLocalAchiByID(ach.id,textDebug);
-																n++;
+																ClassAchievements.GetLocalAchiByID(ach.id,textDebug);
 												}
 			ClassAchievements.SynhronizedAchievements(achievements);
 			textDebug.text+="\nSynhronized OK "+achievements.Length;
