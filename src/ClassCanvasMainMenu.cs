@@ -229,13 +229,13 @@ public class ClassCanvasMainMenu : MonoBehaviour
 	public void onClickSettings()
 	{
 		Sound.Play(this.audioSoursClick, this.soundButClick, 1f, false, false, true);
-		GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("sliderSettings"));
+		UnityEngine.Object.Instantiate(Resources.Load("sliderSettings"));
 	}
 
 	public void onClickSocial()
 	{
 		Sound.Play(this.audioSoursClick, this.soundButClick, 1f, false, false, true);
-		GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("sliderSocial"));
+		UnityEngine.Object.Instantiate(Resources.Load("sliderSocial"));
 	}
 
 	public void onClickAchievements()

@@ -81,7 +81,7 @@ public class ClassLevelMenu : MonoBehaviour {
 
 	public static void ShowSliderPause()
 	{
-		GameObject slider = (GameObject)Instantiate(Resources.Load("sliderPause"));
+		Instantiate(Resources.Load("sliderPause"));
 	}
 		
 		public void showSliderCompleteLevel()
@@ -92,7 +92,7 @@ public class ClassLevelMenu : MonoBehaviour {
 		IEnumerator waitShowSliderCompleteLevel()
 		{
 				yield return new WaitForFixedUpdate();
-				GameObject slider = (GameObject)Instantiate(Resources.Load("sliderCompleteLevel"));
+				Instantiate(Resources.Load("sliderCompleteLevel"));
 		}
 
 	public void onClickAds()

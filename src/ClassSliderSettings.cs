@@ -34,7 +34,7 @@ public class ClassSliderSettings : ClassBaseMenuSlider
 
     public void onClickClearProgress()
     {
-        GameObject newGOsliderClearProgress = (GameObject)Instantiate(Resources.Load("sliderClearProgress"));
+        Instantiate(Resources.Load("sliderClearProgress"));
     }
 
     public void click_1()
